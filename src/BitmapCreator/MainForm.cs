@@ -1,0 +1,284 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.VisualC;
+
+namespace BitmapCreator {
+public partial class MainForm : Form {
+    private unsafe GAME.FileSystem* fileSystem;
+    private unsafe GAME.Timer* timer;
+
+    private unsafe Backend* backend;
+
+    private bool panningCamera;
+    private bool movingCamera;
+    private int lastMouseX;
+    private int lastMouseY;
+
+    private System.Windows.Forms.Timer updateTimer;
+    private TreeView fileView;
+    private Splitter splitter2;
+    private Splitter splitter1;
+    private Button saveLayoutButton;
+    private PictureBox setupDisplay;
+    private Panel iconAreaPanel;
+    private GroupBox SetupOptionsGroup;
+    private Panel iconDisplayPanel;
+    private PictureBox iconDisplay;
+    private Splitter splitter3;
+    private ColorDialog colorPicker;
+    private Button chromaKeyButton;
+    private Button batchButton;
+    private Button saveIconButton;
+    private SaveFileDialog saveFileDialog;
+    private Button loadLayoutButton;
+    private Button addLightButton;
+    private Button removeLightButton;
+    private NumericUpDown iconSizeUpDown;
+    private Label label3;
+    private Label label2;
+    private NumericUpDown iconHeightUpDown;
+    private Label label1;
+    private NumericUpDown iconWidthUpDown;
+    private Button lightColorButton;
+    private FolderBrowserDialog folderDialog;
+    private Button zoomButton;
+    private CheckBox autoZoomBox;
+    private CheckBox shadowsBox;
+    private System.Windows.Forms.Timer batchUpdateTimer;
+    private OpenFileDialog openFileDialog;
+    private Button copyCameraButton;
+    private Button pasteCameraButton;
+    private Label label4;
+    private Label label5;
+    private NumericUpDown backAlphaUpDown;
+    private NumericUpDown borderWidthUpDown;
+    private Splitter splitter4;
+    private PictureBox previewDisplay;
+    private Label label6;
+    private Label label7;
+    private Panel previewDisplayPanel;
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components;
+
+    public MainForm() {
+        InitializeComponent();
+    }
+
+    protected override void Dispose(bool disposing) {
+        if (disposing && components != null) {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Adds one slash-separated path as nested nodes. Folder nodes are cached in the hashtable
+    /// under their path prefix so that later files reuse them. For example, "a/b/c.msh" creates or
+    /// reuses keys "a" and "a/b" and adds the leaf "c.msh" under "b".
+    /// </summary>
+    private void AddFileNameToTreeView(TreeView treeView, Hashtable hashtable, String fileName) {
+        int start;
+        int index;
+        
+        TreeNodeCollection curNodes = treeView.Nodes;
+        start = 0;
+        // The search starts at 1, so a leading '/' is never taken as a separator and stays in the
+        // first folder's name.
+        index = fileName.IndexOf('/', 1);
+        if (index != -1) {
+            String name;
+            do {
+                name = fileName.Substring(0, index);
+                TreeNode node = hashtable[name] as TreeNode;
+                if (node == null) {
+                    // The first folder keeps the whole prefix. Deeper folders drop the text up to
+                    // and including the previous '/'.
+                    if (start != 0)
+                        node = new TreeNode(fileName.Substring(start + 1, index - start - 1), 0, 1);
+                    else
+                        node = new TreeNode(fileName.Substring(0, index), 0, 1);
+                    hashtable.Add(name, node);
+                    curNodes.Add(node);
+                }
+                curNodes = node.Nodes;
+                start = index;
+                
+                index = fileName.IndexOf('/', start + 1);
+            } while (index != -1);
+        }
+        int nameImage;
+        String compName = fileName.ToLower();
+        // Image indices: 0 and 1 are folder images, 2 is .msh, 3 is .anm, 4 is any other file. The
+        // extension test ignores case.
+        if (compName.EndsWith(".msh"))
+            nameImage = 2;
+        else
+            nameImage = compName.EndsWith(".anm") ? 3 : 4;
+
+        TreeNode childName;
+        if (start == 0) {
+            childName = new TreeNode(fileName.Substring(0), nameImage, nameImage);
+        } else {
+            childName = new TreeNode(fileName.Substring(start + 1), nameImage, nameImage);
+        }
+        curNodes.Add(childName);
+        // The leaf's Tag holds the lowercased full path. Folder nodes have no Tag.
+        childName.Tag = compName;
+    }
+
+    private unsafe void UpdatePreviewSize() {
+        // The 2 extra pixels leave one pixel of border on each side. Centring on (128,128) means a
+        // 64-pixel preview gets width 66 and left 95.
+        previewDisplay.Width = Module.PreviewWidth(backend) + 2;
+        previewDisplay.Height = Module.PreviewHeight(backend) + 2;
+
+        previewDisplay.Left = 128 - previewDisplay.Width / 2;
+        previewDisplay.Top = 128 - previewDisplay.Height / 2;
+    }
+
+    private unsafe void ResizeIconSize() {
+        int x, width, height;
+        {
+            Decimal val;
+            val = iconWidthUpDown.Value;
+            width = (int)val;
+            val = iconHeightUpDown.Value;
+            height = (int)val;
+            val = iconSizeUpDown.Value;
+            x = (int)val;
+        }
+
+        // Each icon pixel is drawn as an x-by-x block, plus a 2-pixel border. For example, 32x32
+        // at size 2 gives 66x66.
+        iconDisplay.Width = x * width + 2;
+        iconDisplay.Height = x * height + 2;
+
+        {
+            Rectangle rect;
+            // The client size is read only after Width and Height are set, so the backend gets the
+            // new inner area.
+            rect = iconDisplay.ClientRectangle;
+            int clientWidth = rect.Width;
+            rect = iconDisplay.ClientRectangle;
+            int clientHeight = rect.Height;
+            
+            iconDisplay.Left = 128 - iconDisplay.Width / 2;
+            iconDisplay.Top = 128 - iconDisplay.Height / 2;
+
+            Module.ResizeIconBox(backend, clientWidth, clientHeight, x);
+        }
+    }
+
+    private unsafe void setupDisplay_MouseMove(Object sender, MouseEventArgs e) {
+        // With both buttons held, dragging zooms only. The early return keeps the light and the
+        // camera from also moving.
+        if ((e.Button & MouseButtons.Left) != 0 && (e.Button & MouseButtons.Right) != 0) {
+            Module.SetCameraZ(backend, Module.GetCameraZ(backend) - ((float)e.Y - (float)lastMouseY) * 0.01f);
+            // Updating the last position keeps each zoom step relative to the previous event, not
+            // to where the drag began.
+            lastMouseX = e.X;
+            lastMouseY = e.Y;
+            return;
+        }
+        if ((e.Button & MouseButtons.Left) != 0) {
+            float lightX;
+            float lightY;
+            // The light position is passed as a fraction of the control's size.
+            lightX = (float)e.X / (float)setupDisplay.Width;
+            lightY = (float)e.Y / (float)setupDisplay.Height;
+            Module.MoveLight(backend, lightX, lightY);
+        }
+        if (panningCamera) {
+            Module.PanCameraX(backend, (float)e.X - (float)lastMouseX);
+            Module.PanCameraY(backend, (float)e.Y - (float)lastMouseY);
+            lastMouseX = e.X;
+            lastMouseY = e.Y;
+        } else if (movingCamera) {
+            Module.SetCameraX(backend, (float)(Module.GetCameraX(backend) - (e.X - lastMouseX) * 0.01));
+            // Horizontal drag changes X in the opposite direction to the mouse. Vertical drag
+            // changes Y in the same direction.
+            Module.SetCameraY(backend, (float)(Module.GetCameraY(backend) + (e.Y - lastMouseY) * 0.01));
+            lastMouseX = e.X;
+            lastMouseY = e.Y;
+        }
+    }
+
+    private unsafe void setupDisplay_MouseWheel(Object sender, MouseEventArgs e) {
+        if (e.Delta != 0)
+            Module.SetCameraZ(backend, (float)(Module.GetCameraZ(backend) - e.Delta * 0.002));
+    }
+
+
+    private void iconWidthUpDown_ValueChanged(Object sender, System.EventArgs e) {
+        ResizeIconSize();
+    }
+
+    private void iconHeightUpDown_ValueChanged(Object sender, System.EventArgs e) {
+        ResizeIconSize();
+    }
+
+    private void iconSizeUpDown_ValueChanged(Object sender, System.EventArgs e) {
+        ResizeIconSize();
+    }
+
+    private unsafe void addLightButton_Click(Object sender, System.EventArgs e) {
+        Module.AddLight(backend);
+    }
+
+    private unsafe void removeLightButton_Click(Object sender, System.EventArgs e) {
+        Module.RemoveLight(backend);
+    }
+
+    private unsafe void autoZoomButton_Click(Object sender, System.EventArgs e) {
+        Module.AutoZoomCamera(backend);
+    }
+
+    private unsafe void autoZoomBox_CheckedChanged(Object sender, System.EventArgs e) {
+        Module.SetAutoZoom(backend, autoZoomBox.Checked);
+    }
+
+    private unsafe void shadowsBox_CheckedChanged(Object sender, System.EventArgs e) {
+        Module.SetShadows(backend, shadowsBox.Checked);
+    }
+
+    private unsafe void batchUpdateTimer_Tick(Object sender, System.EventArgs e) {
+        Module.CameraNextBatch(backend);
+    }
+
+    private unsafe void copyCameraButton_Click(Object sender, System.EventArgs e) {
+        Module.CopyCamera(backend);
+    }
+
+    private unsafe void pasteCameraButton_Click(Object sender, System.EventArgs e) {
+        Module.PasteCamera(backend);
+    }
+
+    private unsafe void borderWidthUpDown_ValueChanged(Object sender, System.EventArgs e) {
+        Decimal val = borderWidthUpDown.Value;
+        // Decimal.ToInt32 drops any fractional part, rounding toward zero.
+        Module.SetBorderWidth(backend, Decimal.ToInt32(val));
+    }
+
+    private unsafe void backAlphaUpDown_ValueChanged(Object sender, System.EventArgs e) {
+        Decimal val = backAlphaUpDown.Value;
+        Module.SetBackgroundAlpha(backend, Decimal.ToInt32(val));
+    }
+
+    private void saveLargeImageBox_CheckedChanged(Object sender, System.EventArgs e) {
+
+    }
+
+    private void fileView_Enter(Object sender, System.EventArgs e) {
+
+    }
+
+    private void MainForm_Enter(Object sender, System.EventArgs e) {
+
+    }
+}
+}
