@@ -10,6 +10,7 @@ internal partial class Module
     /// Every pointer in these files is stored and read back through an int, and every field sits at
     /// a fixed byte offset, so these layouts hold only in a 32-bit process.
     /// </summary>
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* memmove(void* destination, void* source, uint count);
 
@@ -25,58 +26,74 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* Coords_Set(GAME.Coords* self, GAME.Vec3* first, GAME.Vec3* second, GAME.Vec3* third);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern float Sin(float value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern float Cos(float value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void NotifyProgress(GAME.Entity* target, int value);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int fclose(_iobuf* stream);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint BinaryWriter_GetSize(GAME.BinaryWriter* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* BinaryWriter_GetBuffer(GAME.BinaryWriter* self);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint fwrite(void* buffer, uint size, uint count, _iobuf* stream);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* String_CStr(_STL.s* self);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe _iobuf* fopen(sbyte* fileName, sbyte* mode);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Image_Destroy(GAME.Image* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryWriter_Destroy(GAME.BinaryWriter* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Image_Save(GAME.Image* self, GAME.BinaryWriter* writer);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.BinaryWriter* BinaryWriter_Construct(GAME.BinaryWriter* self, uint size);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Image_Create(GAME.Image* self, uint width, uint height, int format, void* data);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Image* Image_Construct(GAME.Image* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsEngine* Engine_GetGraphicsEngine(GAME.Engine* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.RenderDevice* GraphicsEngine_GetRenderDevice(GAME.GraphicsEngine* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Frustum_Contains(GAME.Frustum* self, GAME.Vec3* point);
@@ -84,42 +101,53 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ABBox_AddPoint(GAME.ABBox* self, GAME.Vec3* point);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsMeshInstance* Actor_GetMeshInstance(GAME.Actor* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsMesh* MeshInstance_GetMesh(GAME.GraphicsMeshInstance* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.ABBox* GraphicsMesh_GetBoundingBox(GAME.GraphicsMesh* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_SetRenderTarget(GAME.GraphicsCanvas* self, GAME.RenderSurface* surface);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_RestoreRenderTarget(GAME.GraphicsCanvas* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.RenderTexture* GraphicsTexture_GetRenderTexture(GAME.GraphicsTexture* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_RenderRect(GAME.GraphicsCanvas* self, GAME.Rect* source, GAME.Rect* destination, GAME.RenderTexture* texture, int mode, int flags, GAME.Color* color, bool filter);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Rect* GraphicsTexture_GetRect(GAME.GraphicsTexture* self, GAME.Rect* rect);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Viewport* Viewport_Construct(GAME.Viewport* self, int x, int y, int width, int height);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_SetViewport(GAME.GraphicsCanvas* self, GAME.Viewport* viewport);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Viewport* Canvas_GetViewport(GAME.GraphicsCanvas* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_Clear(GAME.GraphicsCanvas* self, uint flags, float depth);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_SetClearColor(GAME.GraphicsCanvas* self, GAME.Color* color);
 
@@ -127,75 +155,96 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Canvas_BeginScene(GAME.GraphicsCanvas* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Canvas_Present(GAME.GraphicsCanvas* self, GAME.RenderSurface* surface);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsCanvas* GraphicsEngine_GetCanvas(GAME.GraphicsEngine* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Camera_SetCoords(GAME.Camera* self, GAME.Coords* coords);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* Coords_Construct(GAME.Coords* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void String_Destroy(_STL.s* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryWriter_WriteBool(GAME.BinaryWriter* self, bool value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryWriter_WriteInt(GAME.BinaryWriter* self, int value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryWriter_WriteFloat(GAME.BinaryWriter* self, float value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryWriter_WriteBytes(GAME.BinaryWriter* self, void* data, int size);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* Allocate(uint size);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Deallocate(void* pointer, uint size);
 
+    [DllImport("enginestub", EntryPoint = "String_ConstructCopy")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* String_Construct(_STL.s* self, _STL.s* other);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* pointer);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* String_Assign(_STL.s* self, _STL.s* other);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GraphicsTexture_GetHeight(GAME.GraphicsTexture* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GraphicsTexture_GetWidth(GAME.GraphicsTexture* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Frustum* Camera_GetFrustum(GAME.Camera* self, GAME.Frustum* frustum, GAME.Viewport* viewport);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void BinaryReader_Destroy(GAME.BinaryReader* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void FreeMemory(void* pointer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.BinaryReader* BinaryReader_Construct(GAME.BinaryReader* self, void* data, uint size);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint fread(void* buffer, uint size, uint count, _iobuf* stream);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* AllocateMemory(uint size);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ftell(_iobuf* stream);
 
+    [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int fseek(_iobuf* stream, int offset, int origin);
 
@@ -217,6 +266,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* exception, void* type, int adjectives, void* handler);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsTexture* GraphicsEngine_LoadTexture(GAME.GraphicsEngine* self, _STL.s* fileName);
 
@@ -229,33 +279,40 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Allocator_Destroy(_STL.at* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.ObjectManager* ObjectManager_Get();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.LoadTable* ObjectManager_GetResourceTable(GAME.ObjectManager* self, _STL.s* name);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* String_Construct(_STL.s* self, sbyte* text, _STL.at* allocator);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.at* Allocator_Construct(_STL.at* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsEngine_UnloadTexture(GAME.GraphicsEngine* self, GAME.GraphicsTexture* texture);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GetWorkingDirectory(_STL.s* result);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MessageBoxA(HWND__* window, sbyte* text, sbyte* caption, uint type);
 
+    [DllImport("enginestub", EntryPoint = "String_AssignText")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* String_Assign(_STL.s* self, sbyte* text);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.WorldCoords* WorldCoords_Construct(GAME.WorldCoords* self, GAME.Region* region);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool World_AddEntity(GAME.World* self, GAME.Entity* entity, GAME.WorldCoords* coords, bool flag);
@@ -267,12 +324,15 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ClassInfo_IsA(GAME.RTTI_ClassInfo* self, GAME.RTTI_ClassInfo* other);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Object* ObjectManager_LoadObject(GAME.ObjectManager* self, _STL.s* fileName, uint id, bool flag);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ObjectManager_DestroyObject(GAME.ObjectManager* self, GAME.Object* target, sbyte* file, int line);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void World_RemoveEntity(GAME.World* self, GAME.Entity* entity);
 
@@ -289,9 +349,11 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Level* Level_Construct(GAME.Level* self, GAME.Region* region);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint size);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Region* World_GetRegion(GAME.World* self, int index);
 
@@ -301,12 +363,15 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int World_AddLevel(GAME.World* self, GAME.Level* level, GAME.IntVec3* position);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Camera_SetDistance(GAME.Camera* self, float value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Camera_SetPitch(GAME.Camera* self, float value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Camera_SetYaw(GAME.Camera* self, float value);
 
@@ -316,33 +381,42 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Viewport* Viewport_Construct(GAME.Viewport* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Camera* Camera_Construct(GAME.Camera* self);
 
+    [DllImport("enginestub", EntryPoint = "String_ConstructEmpty")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* String_Construct(_STL.s* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.DisplayWidget* DisplayWidget_Construct(GAME.DisplayWidget* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _stricmp(sbyte* first, sbyte* second);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.FileSystem* Engine_GetFileSystem(GAME.Engine* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void FileSystem_GetFilesInDirectory(GAME.FileSystem* self, mem.aw* files, _STL.s* directory);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.RenderTexture* NormalRenderer_Render(GAME.GraphicsNormalRenderer* self, GAME.GraphicsCanvas* canvas, bool first, bool second);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void NormalRenderer_EnableShadows(GAME.GraphicsNormalRenderer* self, bool value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SceneRenderer_SetScene(GAME.GraphicsSceneRenderer* self, GAME.Region* region, GAME.Camera* camera, GAME.Viewport* viewport, GAME.Frustum* frustum);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void NormalRenderer_SetAmbientColor(GAME.GraphicsNormalRenderer* self, GAME.Color* color);
 
@@ -352,6 +426,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* Camera_GetCoords(GAME.Camera* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsNormalRenderer* NormalRenderer_Construct(GAME.GraphicsNormalRenderer* self);
 
@@ -419,15 +494,19 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.WorldFrustum* WorldFrustum_Construct(GAME.WorldFrustum* self, GAME.Region* region, GAME.Frustum* frustum);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* String_End(_STL.s* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* String_Begin(_STL.s* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CompareRanges(sbyte* first1, sbyte* last1, sbyte* first2, sbyte* last2);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void String_Swap(_STL.s* self, _STL.s* other);
 
@@ -476,6 +555,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsEngineSettings_Destroy(GAME.GraphicsEngineSettings* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_Initialize(GAME.Engine* self, GAME.DisplayWidget* widget);
 
@@ -485,12 +565,14 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe HINSTANCE__* LoadLibraryA(sbyte* fileName);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_SetFileSystem(GAME.Engine* self, GAME.FileSystem* fileSystem);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_SetBaseFolder(GAME.Engine* self, _STL.s* folder);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_SetDataFolder(GAME.Engine* self, _STL.s* folder);
 
@@ -509,6 +591,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_SetSaveFolder(GAME.Engine* self, _STL.s* folder);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Engine* Engine_Construct(GAME.Engine* self);
 
@@ -527,12 +610,15 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.s* GetMyDocumentsFolder(_STL.s* result);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.FileSystem* FileSystem_Construct(GAME.FileSystem* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void FileSystem_Destroy(GAME.FileSystem* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_Destroy(GAME.Engine* self);
 
@@ -542,9 +628,11 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void NativeInitializer6();
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.TransformGizmo* TransformGizmo_Construct(GAME.TransformGizmo* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool TransformGizmo_Mouse(GAME.TransformGizmo* self, GAME.Camera* camera, GAME.Viewport* viewport, int button, int state, GAME.Vec2* position);
@@ -553,42 +641,54 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool TransformGizmo_MouseMove(GAME.TransformGizmo* self, GAME.Camera* camera, GAME.Viewport* viewport, GAME.Vec2* position);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* TransformGizmo_GetCoords(GAME.TransformGizmo* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DebugRenderManager_AddBox(GAME.DebugRenderManager* self, GAME.ABBox* box, GAME.Color* color);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void TransformGizmo_Render(GAME.TransformGizmo* self, GAME.GraphicsCanvas* canvas, GAME.Camera* camera, GAME.Viewport* viewport);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SceneRenderer_AddLight(GAME.GraphicsSceneRenderer* self, GAME.GraphicsLight* light);
 
+    [DllImport("enginestub", EntryPoint = "WorldCoords_ConstructAt")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.WorldCoords* WorldCoords_Construct(GAME.WorldCoords* self, GAME.Region* region, GAME.Coords* coords);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsLight_SetCoords(GAME.GraphicsLight* self, GAME.WorldCoords* coords);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* Coords_Build(GAME.Coords* self, GAME.Vec3* first, GAME.Vec3* second, GAME.Vec3* third);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsLight_EnableShadows(GAME.GraphicsLight* self, bool value);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsLight_SetColor(GAME.GraphicsLight* self, GAME.Color* color);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GraphicsLight_SetType(GAME.GraphicsLight* self, int type);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.GraphicsLight* GraphicsLight_Construct(GAME.GraphicsLight* self);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void TransformGizmo_SetCoords(GAME.TransformGizmo* self, GAME.Coords* coords);
 
+    [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.Coords* Coords_Identity();
 
@@ -2338,13 +2438,8 @@ internal partial class Module
         return end;
     }
 
-    /// <summary>
-    /// Windows Forms needs a single-threaded apartment for dialogs, the clipboard and
-    /// drag-and-drop. The state must be set before any form is created.
-    /// </summary>
     public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
     {
-        System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
         Application.Run(new BitmapCreator.MainForm());
         return 0;
     }
@@ -2641,11 +2736,16 @@ internal partial class Module
 
     /// <summary>
     /// The flag at +4 is the manager's own copy of the shadow setting. Backend_SetRenderShadows
-    /// keeps it matched with the backend flag.
+    /// keeps it matched with the backend flag; every light gets it, and LightManager_AddLight gives
+    /// it to lights added later.
     /// </summary>
     public static unsafe void LightManager_EnableShadows(BitmapCreator.LightManager* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)self + 4) = value;
+        for (uint index = 0; index < LightVector_Size((_STL.fb*)((nint)self + 12)); index++)
+        {
+            GraphicsLight_EnableShadows((GAME.GraphicsLight*)((nint)LightVector_At((_STL.fb*)((nint)self + 12), index) + 68), value);
+        }
     }
 
     /// <summary>

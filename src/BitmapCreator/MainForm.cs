@@ -134,8 +134,8 @@ public partial class MainForm : Form {
     private unsafe void UpdatePreviewSize() {
         // The 2 extra pixels leave one pixel of border on each side. Centring on (128,128) means a
         // 64-pixel preview gets width 66 and left 95.
-        previewDisplay.Width = Module.PreviewWidth(backend) + 2;
-        previewDisplay.Height = Module.PreviewHeight(backend) + 2;
+        previewDisplay.Width = Module.Backend_GetWidth(backend) + 2;
+        previewDisplay.Height = Module.Backend_GetHeight(backend) + 2;
 
         previewDisplay.Left = 128 - previewDisplay.Width / 2;
         previewDisplay.Top = 128 - previewDisplay.Height / 2;
@@ -178,7 +178,7 @@ public partial class MainForm : Form {
         // With both buttons held, dragging zooms only. The early return keeps the light and the
         // camera from also moving.
         if ((e.Button & MouseButtons.Left) != 0 && (e.Button & MouseButtons.Right) != 0) {
-            Module.SetCameraZ(backend, Module.GetCameraZ(backend) - ((float)e.Y - (float)lastMouseY) * 0.01f);
+            Module.Backend_SetViewerDistance(backend, Module.Backend_GetCameraDistance(backend) - ((float)e.Y - (float)lastMouseY) * 0.01f);
             // Updating the last position keeps each zoom step relative to the previous event, not
             // to where the drag began.
             lastMouseX = e.X;
@@ -199,10 +199,10 @@ public partial class MainForm : Form {
             lastMouseX = e.X;
             lastMouseY = e.Y;
         } else if (movingCamera) {
-            Module.SetCameraX(backend, (float)(Module.GetCameraX(backend) - (e.X - lastMouseX) * 0.01));
+            Module.Backend_SetViewerDirection(backend, (float)(Module.Backend_GetCameraYaw(backend) - (e.X - lastMouseX) * 0.01));
             // Horizontal drag changes X in the opposite direction to the mouse. Vertical drag
             // changes Y in the same direction.
-            Module.SetCameraY(backend, (float)(Module.GetCameraY(backend) + (e.Y - lastMouseY) * 0.01));
+            Module.Backend_SetViewerPitch(backend, (float)(Module.Backend_GetCameraPitch(backend) + (e.Y - lastMouseY) * 0.01));
             lastMouseX = e.X;
             lastMouseY = e.Y;
         }
@@ -210,7 +210,7 @@ public partial class MainForm : Form {
 
     private unsafe void setupDisplay_MouseWheel(Object sender, MouseEventArgs e) {
         if (e.Delta != 0)
-            Module.SetCameraZ(backend, (float)(Module.GetCameraZ(backend) - e.Delta * 0.002));
+            Module.Backend_SetViewerDistance(backend, (float)(Module.Backend_GetCameraDistance(backend) - e.Delta * 0.002));
     }
 
 
@@ -227,11 +227,13 @@ public partial class MainForm : Form {
     }
 
     private unsafe void addLightButton_Click(Object sender, System.EventArgs e) {
-        Module.AddLight(backend);
+        Module.Backend_AddLight(backend);
+        // The new light is the selection; it starts up and to the left of the model, in view.
+        Module.MoveLight(backend, 0.4f, 0.4f);
     }
 
     private unsafe void removeLightButton_Click(Object sender, System.EventArgs e) {
-        Module.RemoveLight(backend);
+        Module.Backend_DeleteSelectedLight(backend);
     }
 
     private unsafe void autoZoomButton_Click(Object sender, System.EventArgs e) {
@@ -243,11 +245,12 @@ public partial class MainForm : Form {
     }
 
     private unsafe void shadowsBox_CheckedChanged(Object sender, System.EventArgs e) {
-        Module.SetShadows(backend, shadowsBox.Checked);
+        Module.Backend_SetRenderShadows(backend, shadowsBox.Checked);
     }
 
     private unsafe void batchUpdateTimer_Tick(Object sender, System.EventArgs e) {
-        Module.CameraNextBatch(backend);
+        if (!Module.CameraNextBatch(backend))
+            batchUpdateTimer.Stop();
     }
 
     private unsafe void copyCameraButton_Click(Object sender, System.EventArgs e) {
@@ -267,6 +270,126 @@ public partial class MainForm : Form {
     private unsafe void backAlphaUpDown_ValueChanged(Object sender, System.EventArgs e) {
         Decimal val = backAlphaUpDown.Value;
         Module.SetBackgroundAlpha(backend, Decimal.ToInt32(val));
+    }
+
+    private unsafe void MainForm_Load(Object sender, System.EventArgs e) {
+        fileSystem = (GAME.FileSystem*)Module.@new((uint)sizeof(GAME.FileSystem));
+        Module.FileSystem_Construct(fileSystem);
+        backend = (Backend*)Module.@new((uint)sizeof(Backend));
+        Module.Backend_Construct(backend, fileSystem, (HWND__*)setupDisplay.Handle.ToPointer(), setupDisplay.ClientSize.Width, setupDisplay.ClientSize.Height);
+        Module.Backend_SetIconWindow(backend, (HWND__*)iconDisplay.Handle.ToPointer());
+        Module.Backend_SetPreviewWindow(backend, (HWND__*)previewDisplay.Handle.ToPointer());
+        ResizeIconSize();
+        Module.SetBorderWidth(backend, Decimal.ToInt32(borderWidthUpDown.Value));
+        Module.SetBackgroundAlpha(backend, Decimal.ToInt32(backAlphaUpDown.Value));
+        FillFileView();
+        Module.Backend_SetEnabled(backend, true);
+        updateTimer.Start();
+    }
+
+    private unsafe void MainForm_FormClosed(Object sender, FormClosedEventArgs e) {
+        updateTimer.Stop();
+        batchUpdateTimer.Stop();
+        Module.Backend_Destroy(backend);
+        backend = null;
+        Module.FileSystem_Destroy(fileSystem);
+        Module.delete(fileSystem);
+        fileSystem = null;
+    }
+
+    /// <summary>
+    /// Lists every file of the data folder, sorted, as nested nodes.
+    /// </summary>
+    private unsafe void FillFileView() {
+        mem.aw files;
+        _STL.s directory;
+        Hashtable folders = new Hashtable();
+        Module.StringList_Construct(&files);
+        Module.String_Construct(&directory);
+        Module.FileSystem_GetFilesInDirectory(fileSystem, &files, &directory);
+        Module.String_Destroy(&directory);
+        Module.SortStrings(Module.StringVector_Begin((_STL.cb*)&files), Module.StringVector_End((_STL.cb*)&files));
+        fileView.BeginUpdate();
+        for (uint index = 0; index < Module.StringVector_Size((_STL.cb*)&files); index++)
+            AddFileNameToTreeView(fileView, folders, new String(Module.String_CStr(Module.StringVector_At((_STL.cb*)&files, index))));
+        fileView.EndUpdate();
+        Module.StringList_Destroy(&files);
+    }
+
+    private unsafe void fileView_AfterSelect(Object sender, TreeViewEventArgs e) {
+        // Folder nodes have no Tag, and of the files only .msh files are models.
+        String fileName = e.Node.Tag as String;
+        if (fileName != null && fileName.EndsWith(".msh"))
+            Module.Backend_LoadModel(backend, fileName);
+    }
+
+    private unsafe void updateTimer_Tick(Object sender, System.EventArgs e) {
+        Module.Backend_Render(backend);
+        UpdatePreviewSize();
+    }
+
+    private unsafe void setupDisplay_MouseDown(Object sender, MouseEventArgs e) {
+        lastMouseX = e.X;
+        lastMouseY = e.Y;
+        // The left button picks a light, the right one orbits and the middle one pans.
+        if (e.Button == MouseButtons.Left) {
+            GAME.Vec2 position;
+            Module.Backend_ClickLights(backend, 0, 1, Module.Vec2_Construct(&position, e.X, e.Y));
+        } else if (e.Button == MouseButtons.Right) {
+            movingCamera = true;
+            Module.Backend_StartDrag(backend);
+        } else if (e.Button == MouseButtons.Middle) {
+            panningCamera = true;
+        }
+    }
+
+    private unsafe void setupDisplay_Resize(Object sender, System.EventArgs e) {
+        if (backend != null)
+            Module.Backend_SetSetupSize(backend, setupDisplay.ClientSize.Width, setupDisplay.ClientSize.Height);
+    }
+
+    private void setupDisplay_MouseUp(Object sender, MouseEventArgs e) {
+        movingCamera = false;
+        panningCamera = false;
+    }
+
+    private unsafe void lightColorButton_Click(Object sender, System.EventArgs e) {
+        if (colorPicker.ShowDialog(this) == DialogResult.OK)
+            Module.Backend_SetSelectedLightColor(backend, colorPicker.Color.R / 255f, colorPicker.Color.G / 255f, colorPicker.Color.B / 255f);
+    }
+
+    private unsafe void chromaKeyButton_Click(Object sender, System.EventArgs e) {
+        if (colorPicker.ShowDialog(this) == DialogResult.OK)
+            Module.Backend_SetChromaKey(backend, colorPicker.Color.R / 255f, colorPicker.Color.G / 255f, colorPicker.Color.B / 255f);
+    }
+
+    private unsafe void saveIconButton_Click(Object sender, System.EventArgs e) {
+        saveFileDialog.Filter = "Targa image (*.tga)|*.tga";
+        if (saveFileDialog.ShowDialog(this) == DialogResult.OK && !Module.Backend_SaveIcon(backend, saveFileDialog.FileName))
+            MessageBox.Show(this, saveFileDialog.FileName + " could not be written.", Text);
+    }
+
+    private unsafe void batchButton_Click(Object sender, System.EventArgs e) {
+        if (folderDialog.ShowDialog(this) == DialogResult.OK) {
+            Module.Backend_StartBatch(backend, folderDialog.SelectedPath);
+            batchUpdateTimer.Start();
+        }
+    }
+
+    private unsafe void saveLayoutButton_Click(Object sender, System.EventArgs e) {
+        saveFileDialog.Filter = "Layout (*.layout)|*.layout";
+        if (saveFileDialog.ShowDialog(this) == DialogResult.OK && !Module.Backend_SaveLayout(backend, saveFileDialog.FileName))
+            MessageBox.Show(this, saveFileDialog.FileName + " could not be written.", Text);
+    }
+
+    private unsafe void loadLayoutButton_Click(Object sender, System.EventArgs e) {
+        openFileDialog.Filter = "Layout (*.layout)|*.layout";
+        if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+            return;
+        if (Module.Backend_LoadLayout(backend, openFileDialog.FileName))
+            shadowsBox.Checked = Module.Backend_GetRenderShadows(backend);
+        else
+            MessageBox.Show(this, openFileDialog.FileName + " is not a layout.", Text);
     }
 
     private void saveLargeImageBox_CheckedChanged(Object sender, System.EventArgs e) {
