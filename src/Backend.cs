@@ -465,14 +465,18 @@ internal partial class Module
         }
     }
 
+    private static unsafe _iobuf* Backend_OpenFile(String fileName, String mode)
+    {
+        fixed (byte* name = Ansi(fileName), modeText = Ansi(mode))
+        {
+            return fopen((sbyte*)name, (sbyte*)modeText);
+        }
+    }
+
     [return: MarshalAs(UnmanagedType.U1)]
     private static unsafe bool Backend_WriteFile(GAME.BinaryWriter* writer, String fileName)
     {
-        _iobuf* file;
-        fixed (byte* name = Ansi(fileName), mode = Ansi("wb"))
-        {
-            file = fopen((sbyte*)name, (sbyte*)mode);
-        }
+        _iobuf* file = Backend_OpenFile(fileName, "wb");
         if (file == null)
         {
             return false;
@@ -542,11 +546,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool Backend_LoadLayout(BitmapCreator.Backend* self, String fileName)
     {
-        _iobuf* file;
-        fixed (byte* name = Ansi(fileName), mode = Ansi("rb"))
-        {
-            file = fopen((sbyte*)name, (sbyte*)mode);
-        }
+        _iobuf* file = Backend_OpenFile(fileName, "rb");
         if (file == null)
         {
             return false;
