@@ -1,5 +1,5 @@
 namespace BitmapCreator {
-partial class MainForm {
+partial class MainForm : System.Windows.Forms.IMessageFilter {
     #region Windows Form Designer generated code
 
     /// <summary>

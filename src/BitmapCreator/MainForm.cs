@@ -284,10 +284,12 @@ public partial class MainForm : Form {
         Module.SetBackgroundAlpha(backend, Decimal.ToInt32(backAlphaUpDown.Value));
         FillFileView();
         Module.Backend_SetEnabled(backend, true);
+        Application.AddMessageFilter(this);
         updateTimer.Start();
     }
 
     private unsafe void MainForm_FormClosed(Object sender, FormClosedEventArgs e) {
+        Application.RemoveMessageFilter(this);
         updateTimer.Stop();
         batchUpdateTimer.Stop();
         Module.Backend_Destroy(backend);
@@ -341,6 +343,17 @@ public partial class MainForm : Form {
         } else if (e.Button == MouseButtons.Middle) {
             panningCamera = true;
         }
+    }
+
+    /// <summary>
+    /// Mono hands the wheel to the focused control, never to a picture box: while the pointer is
+    /// over the setup view, its wheel goes to the setup view.
+    /// </summary>
+    public bool PreFilterMessage(ref Message m) {
+        if (m.Msg != 0x020A || !setupDisplay.ClientRectangle.Contains(setupDisplay.PointToClient(Cursor.Position)))
+            return false;
+        setupDisplay_MouseWheel(setupDisplay, new MouseEventArgs(MouseButtons.None, 0, 0, 0, (short)((long)m.WParam >> 16)));
+        return true;
     }
 
     private unsafe void setupDisplay_Resize(Object sender, System.EventArgs e) {
