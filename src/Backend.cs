@@ -95,6 +95,20 @@ internal partial class Module
     }
 
     /// <summary>
+    /// The centre of the loaded model's box, or the origin when none is loaded.
+    /// </summary>
+    public static unsafe GAME.Vec3* Backend_GetModelCentre(BitmapCreator.Backend* self, GAME.Vec3* centre)
+    {
+        GAME.ABBox* box = Backend_GetModelBox(self);
+        Vec3_Construct(centre, 0f, 0f, 0f);
+        if (box != null)
+        {
+            Vec3_Multiply(centre, Vec3_Add(centre, (GAME.Vec3*)box, (GAME.Vec3*)((nint)box + 12)), 0.5f);
+        }
+        return centre;
+    }
+
+    /// <summary>
     /// Loads a model file of the data folder into the scene in place of the previous one. A file that
     /// the object manager cannot load leaves the scene as it was.
     /// </summary>
@@ -140,13 +154,7 @@ internal partial class Module
         GAME.Camera* camera = Backend_GetCamera(self);
         GAME.Coords coords = *Coords_Identity();
         GAME.Vec3 target;
-        Vec3_Construct(&target, 0f, 0f, 0f);
-        GAME.ABBox* box = Backend_GetModelBox(self);
-        if (box != null)
-        {
-            Vec3_Multiply(&target, Vec3_Add(&target, (GAME.Vec3*)box, (GAME.Vec3*)((nint)box + 12)), 0.5f);
-        }
-        Vec3_Add((GAME.Vec3*)&coords, &target, (GAME.Vec3*)((nint)self + 324));
+        Vec3_Add((GAME.Vec3*)&coords, Backend_GetModelCentre(self, &target), (GAME.Vec3*)((nint)self + 324));
         Camera_SetCoords(camera, &coords);
         Camera_SetYaw(camera, Backend_GetCameraYaw(self));
         Camera_SetPitch(camera, Backend_GetCameraPitch(self));
@@ -395,12 +403,7 @@ internal partial class Module
         float radius = Backend_GetCameraDistance(self) * 0.5f;
         float yaw = Backend_GetCameraYaw(self) + (x - 0.5f) * 2f * Pi;
         float pitch = Clamp(Backend_GetCameraPitch(self) + (0.5f - y) * Pi, -1.4f, 1.4f);
-        Vec3_Construct(&centre, 0f, 0f, 0f);
-        GAME.ABBox* box = Backend_GetModelBox(self);
-        if (box != null)
-        {
-            Vec3_Multiply(&centre, Vec3_Add(&centre, (GAME.Vec3*)box, (GAME.Vec3*)((nint)box + 12)), 0.5f);
-        }
+        Backend_GetModelCentre(self, &centre);
         Vec3_Construct(&position, Cos(pitch) * Sin(yaw) * radius, Sin(pitch) * radius, Cos(pitch) * Cos(yaw) * radius);
         Coords_Build(&coords, Vec3_Add(&position, &position, &centre), &centre, Vec3_Construct(&up, 0f, 1f, 0f));
         TransformGizmo_SetCoords((GAME.TransformGizmo*)LightVector_At((_STL.fb*)((nint)self + 80 + 12), (uint)selected), &coords);
