@@ -360,6 +360,31 @@ static void data_path(char *out, size_t size, const char *rel)
         snprintf(out, size, "%s/%s", data, rel);
 }
 
+/* The engine looks data files up whatever their case: where the exact path is missing, each folder
+ * and file name of rel is found among its folder's entries ignoring case. */
+static void data_path_any_case(char *out, size_t size, const char *rel)
+{
+    char name[256];
+    struct dirent *ent;
+    data_path(out, size, rel);
+    if (access(out, F_OK) == 0)
+        return;
+    data_path(out, size, "");
+    for (size_t n; *rel; rel += n + (rel[n] == '/')) {
+        n = strcspn(rel, "/");
+        snprintf(name, sizeof name, "%.*s", (int)n, rel);
+        DIR *d = opendir(out);
+        while (d && (ent = readdir(d)) && strcasecmp(ent->d_name, name) != 0)
+            ;
+        if (d && ent)
+            snprintf(name, sizeof name, "%s", ent->d_name);
+        if (d)
+            closedir(d);
+        size_t used = strlen(out);
+        snprintf(out + used, size - used, "/%s", name);
+    }
+}
+
 Engine *Engine_Construct(Engine *e)
 {
     memset(e, 0, sizeof *e);
@@ -549,7 +574,7 @@ Actor *ObjectManager_LoadObject(ObjectManager *m, String *fileName, uint32_t id,
     uint32_t count = 0;
     ABBox box = { { 0, 0, 0 }, { 0, 0, 0 } };
     (void)flag;
-    data_path(path, sizeof path, str_text(fileName));
+    data_path_any_case(path, sizeof path, str_text(fileName));
     FILE *f = fopen(path, "r");
     if (!f)
         return NULL;

@@ -60,7 +60,7 @@ public unsafe class JobTests
         using (Fixture app = new Fixture())
         {
             Near(Background, app.IconPixel(32, 32));
-            app.Choose("weapons/sword.msh");
+            app.Choose("weapons/Sword.msh");
             int sword = app.Model;
             Assert.NotEqual(0, sword);
             Near(Ambient, app.IconPixel(32, 32));
@@ -111,7 +111,7 @@ public unsafe class JobTests
             float fitted = app.At(176);
             Assert.NotEqual(8, Corners(app, fitted * 0.95f));
             Assert.Equal(8, Corners(app, fitted));
-            app.Choose("weapons/sword.msh");
+            app.Choose("weapons/Sword.msh");
             Assert.Equal(fitted, app.At(176));
             app.Field<CheckBox>("autoZoomBox").Checked = true;
             app.Choose("crate.msh");
@@ -239,7 +239,7 @@ public unsafe class JobTests
             int ticks = 0;
             while (Module.CameraNextBatch(app.Backend))
                 Assert.True(++ticks < 10);
-            Assert.Equal(new[] { "crate.tga", "hero.tga", "round.tga", "sword.tga" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
+            Assert.Equal(new[] { "crate.tga", "hero.tga", "round.tga", "Sword.tga" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
             Assert.All(Directory.GetFiles(folder), file => Assert.Equal(18 + 64 * 64 * 4, new FileInfo(file).Length));
             Assert.False(Module.CameraNextBatch(app.Backend));
         }
