@@ -374,12 +374,13 @@ static void data_path_any_case(char *out, size_t size, const char *rel)
         n = strcspn(rel, "/");
         snprintf(name, sizeof name, "%.*s", (int)n, rel);
         DIR *d = opendir(out);
-        while (d && (ent = readdir(d)) && strcasecmp(ent->d_name, name) != 0)
-            ;
-        if (d && ent)
-            snprintf(name, sizeof name, "%s", ent->d_name);
-        if (d)
+        if (d) {
+            while ((ent = readdir(d)) && strcasecmp(ent->d_name, name) != 0)
+                ;
+            if (ent)
+                snprintf(name, sizeof name, "%s", ent->d_name);
             closedir(d);
+        }
         size_t used = strlen(out);
         snprintf(out + used, size - used, "/%s", name);
     }
