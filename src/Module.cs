@@ -1429,7 +1429,7 @@ internal partial class Module
 
     public static unsafe _STL.be* StringLinkedList_Begin(_STL.bg* self, _STL.be* result)
     {
-        *(int*)result = *(int*)self;
+        *(int*)result = *(int*)(*(int*)self);
         return result;
     }
 
@@ -1575,7 +1575,7 @@ internal partial class Module
 
     public static unsafe _STL.co* StringLinkedList_Begin(_STL.bg* self, _STL.co* result)
     {
-        *(int*)result = *(int*)self;
+        *(int*)result = *(int*)(*(int*)self);
         return result;
     }
 

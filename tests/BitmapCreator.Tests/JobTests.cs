@@ -55,6 +55,33 @@ public unsafe class JobTests
     }
 
     [Fact]
+    public void StringLinkedList_begins_at_its_first_element_through_both_overloads()
+    {
+        using (Fixture app = new Fixture())
+        {
+            _STL.bg list;
+            _STL.be end, inserted, begin;
+            _STL.co constBegin;
+            _STL.s value;
+            Module.StringLinkedList_Construct(&list, null);
+            *(int*)&end = *(int*)&list;
+            foreach (string name in new[] { "first", "second" })
+                fixed (byte* text = System.Text.Encoding.ASCII.GetBytes(name + "\0"))
+                {
+                    Module.String_Construct(&value, (sbyte*)text, null);
+                    Module.StringLinkedList_Insert(&list, &inserted, &end, &value);
+                    Module.String_Destroy(&value);
+                }
+            Module.StringLinkedList_Begin(&list, &begin);
+            Module.StringLinkedList_Begin(&list, &constBegin);
+            Assert.NotEqual(*(int*)&end, *(int*)&begin);
+            Assert.Equal("first", new string(Module.String_CStr(Module.StringListIterator_Value(&begin))));
+            Assert.Equal(*(int*)&begin, *(int*)&constBegin);
+            Module.StringLinkedList_Destroy(&list);
+        }
+    }
+
+    [Fact]
     public void Choosing_a_model_renders_it_and_other_nodes_leave_the_scene()
     {
         using (Fixture app = new Fixture())
