@@ -26,7 +26,7 @@ internal partial class Module
         Engine_Construct(engine);
         Engine_SetFileSystem(engine, fileSystem);
         // The data folder is the folder the program is started in.
-        _STL.s folder;
+        _STL.String folder;
         GetWorkingDirectory(&folder);
         Engine_SetDataFolder(engine, &folder);
         String_Destroy(&folder);
@@ -38,7 +38,7 @@ internal partial class Module
         *(int*)((nint)self + 28) = (int)World_GetRegion(world, 0);
         *(int*)((nint)self + 36) = (int)NormalRenderer_Construct((GAME.GraphicsNormalRenderer*)@new((uint)sizeof(GAME.GraphicsNormalRenderer)));
         *(int*)((nint)self + 80 + 8) = -1;
-        LightVector_Construct((_STL.fb*)((nint)self + 80 + 12), null);
+        LightVector_Construct((_STL.LightVector*)((nint)self + 80 + 12), null);
         Camera_Construct((GAME.Camera*)((nint)self + 200));
         Viewport_Construct((GAME.Viewport*)((nint)self + 308), 0, 0, setupWidth, setupHeight);
         *(int*)((nint)self + 68) = setupWidth;
@@ -50,8 +50,8 @@ internal partial class Module
         Backend_SetViewerDirection(self, 0.6f);
         Backend_SetViewerPitch(self, 0.4f);
         Backend_SetViewerDistance(self, 5f);
-        StringList_Construct((mem.aw*)((nint)self + 360));
-        String_Construct((_STL.s*)((nint)self + 376));
+        StringList_Construct((mem.StringList*)((nint)self + 360));
+        String_Construct((_STL.String*)((nint)self + 376));
         CopyCamera(self);
     }
 
@@ -68,9 +68,9 @@ internal partial class Module
         GraphicsEngine_UnloadTexture(graphics, (GAME.GraphicsTexture*)(*(int*)((nint)self + 112)));
         NormalRenderer_Destroy((GAME.GraphicsNormalRenderer*)(*(int*)((nint)self + 36)));
         delete((void*)(*(int*)((nint)self + 36)));
-        LightVectorBase_Destroy((_STL.fc*)((nint)self + 80 + 12));
-        StringList_Destroy((mem.aw*)((nint)self + 360));
-        String_Destroy((_STL.s*)((nint)self + 376));
+        LightVectorBase_Destroy((_STL.LightVectorBase*)((nint)self + 80 + 12));
+        StringList_Destroy((mem.StringList*)((nint)self + 360));
+        String_Destroy((_STL.String*)((nint)self + 376));
         Engine_Destroy(engine);
         delete(engine);
         delete(self);
@@ -118,7 +118,7 @@ internal partial class Module
         GAME.ObjectManager* objects = ObjectManager_Get();
         GAME.World* world = (GAME.World*)(*(int*)((nint)self + 24));
         GAME.Object* model;
-        _STL.s name;
+        _STL.String name;
         fixed (byte* text = Ansi(fileName))
         {
             String_Construct(&name, (sbyte*)text, null);
@@ -287,7 +287,7 @@ internal partial class Module
     public static unsafe void ResizeIconBox(BitmapCreator.Backend* self, int width, int height, int zoom)
     {
         GAME.GraphicsEngine* graphics = Engine_GetGraphicsEngine((GAME.Engine*)(*(int*)self));
-        _STL.s name;
+        _STL.String name;
         *(int*)((nint)self + 128) = zoom;
         *(int*)((nint)self + 132) = width;
         *(int*)((nint)self + 136) = height;
@@ -406,7 +406,7 @@ internal partial class Module
         Backend_GetModelCentre(self, &centre);
         Vec3_Construct(&position, Cos(pitch) * Sin(yaw) * radius, Sin(pitch) * radius, Cos(pitch) * Cos(yaw) * radius);
         Coords_Build(&coords, Vec3_Add(&position, &position, &centre), &centre, Vec3_Construct(&up, 0f, 1f, 0f));
-        TransformGizmo_SetCoords((GAME.TransformGizmo*)LightVector_At((_STL.fb*)((nint)self + 80 + 12), (uint)selected), &coords);
+        TransformGizmo_SetCoords((GAME.TransformGizmo*)LightVector_At((_STL.LightVector*)((nint)self + 80 + 12), (uint)selected), &coords);
     }
 
     /// <summary>
@@ -418,7 +418,7 @@ internal partial class Module
         if (selected != -1)
         {
             GAME.Color color;
-            GraphicsLight_SetColor((GAME.GraphicsLight*)((nint)LightVector_At((_STL.fb*)((nint)self + 80 + 12), (uint)selected) + 68), Color_Construct(&color, red, green, blue, 1f));
+            GraphicsLight_SetColor((GAME.GraphicsLight*)((nint)LightVector_At((_STL.LightVector*)((nint)self + 80 + 12), (uint)selected) + 68), Color_Construct(&color, red, green, blue, 1f));
         }
     }
 
@@ -432,7 +432,7 @@ internal partial class Module
         GAME.GraphicsLight* graphicsLight = (GAME.GraphicsLight*)((nint)(&light) + 68);
         GAME.Coords coords;
         GAME.Vec3 position, target, up;
-        _STL.fb* lights = (_STL.fb*)((nint)self + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 12);
         LightStruct_Construct(&light);
         GraphicsLight_Construct(graphicsLight);
         GraphicsLight_SetType(graphicsLight, 0);
@@ -448,7 +448,7 @@ internal partial class Module
     /// </summary>
     public static unsafe void LightManager_AddToScene(BitmapCreator.LightManager* self, GAME.GraphicsSceneRenderer* renderer, GAME.Region* region)
     {
-        _STL.fb* lights = (_STL.fb*)((nint)self + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 12);
         for (uint index = 0; index < LightVector_Size(lights); index++)
         {
             BitmapCreator.LightManager.LightStruct* light = LightVector_At(lights, index);
@@ -461,7 +461,7 @@ internal partial class Module
 
     public static unsafe void LightManager_Render(BitmapCreator.LightManager* self, GAME.GraphicsCanvas* canvas, GAME.Camera* camera, GAME.Viewport* viewport)
     {
-        _STL.fb* lights = (_STL.fb*)((nint)self + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 12);
         for (uint index = 0; index < LightVector_Size(lights); index++)
         {
             TransformGizmo_Render((GAME.TransformGizmo*)LightVector_At(lights, index), canvas, camera, viewport);
@@ -523,7 +523,7 @@ internal partial class Module
     public static unsafe bool Backend_SaveLayout(BitmapCreator.Backend* self, String fileName)
     {
         GAME.BinaryWriter writer;
-        _STL.fb* lights = (_STL.fb*)((nint)self + 80 + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 80 + 12);
         BinaryWriter_Construct(&writer, 256u);
         BinaryWriter_WriteInt(&writer, LayoutMagic);
         BinaryWriter_WriteInt(&writer, 1);
@@ -562,7 +562,7 @@ internal partial class Module
         fclose(file);
         if (loaded)
         {
-            _STL.fb* lights = (_STL.fb*)((nint)self + 80 + 12);
+            _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 80 + 12);
             LightVector_Erase(lights, *(int*)lights, *(int*)((nint)lights + 4));
             for (int index = 0; index < *(int*)(data + 50); index++)
             {
@@ -587,18 +587,18 @@ internal partial class Module
     /// </summary>
     public static unsafe void Backend_StartBatch(BitmapCreator.Backend* self, String folder)
     {
-        mem.aw* files = (mem.aw*)((nint)self + 360);
-        _STL.s directory;
+        mem.StringList* files = (mem.StringList*)((nint)self + 360);
+        _STL.String directory;
         StringList_Destroy(files);
         StringList_Construct(files);
         String_Construct(&directory);
         FileSystem_GetFilesInDirectory(Engine_GetFileSystem((GAME.Engine*)(*(int*)self)), files, &directory);
         String_Destroy(&directory);
-        SortStrings(StringVector_Begin((_STL.cb*)files), StringVector_End((_STL.cb*)files));
+        SortStrings(StringVector_Begin((_STL.StringVector*)files), StringVector_End((_STL.StringVector*)files));
         *(int*)((nint)self + 372) = 0;
         fixed (byte* text = Ansi(folder))
         {
-            String_Assign((_STL.s*)((nint)self + 376), (sbyte*)text);
+            String_Assign((_STL.String*)((nint)self + 376), (sbyte*)text);
         }
     }
 
@@ -609,19 +609,19 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool CameraNextBatch(BitmapCreator.Backend* self)
     {
-        _STL.cb* files = (_STL.cb*)((nint)self + 360);
+        _STL.StringVector* files = (_STL.StringVector*)((nint)self + 360);
         while ((uint)(*(int*)((nint)self + 372)) < StringVector_Size(files))
         {
             String name = new String(String_CStr(StringVector_At(files, (uint)(*(int*)((nint)self + 372))++)));
             if (name.ToLower().EndsWith(".msh") && Backend_LoadModel(self, name))
             {
-                Backend_SaveIcon(self, Path.Combine(new String(String_CStr((_STL.s*)((nint)self + 376))), Path.GetFileNameWithoutExtension(name) + ".tga"));
+                Backend_SaveIcon(self, Path.Combine(new String(String_CStr((_STL.String*)((nint)self + 376))), Path.GetFileNameWithoutExtension(name) + ".tga"));
                 Backend_UpdateRenderProgress(self);
                 return true;
             }
         }
-        StringList_Destroy((mem.aw*)files);
-        StringList_Construct((mem.aw*)files);
+        StringList_Destroy((mem.StringList*)files);
+        StringList_Construct((mem.StringList*)files);
         return false;
     }
 }

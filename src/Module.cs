@@ -55,7 +55,7 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* String_CStr(_STL.s* self);
+    public static extern unsafe sbyte* String_CStr(_STL.String* self);
 
     [DllImport("libc")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -172,7 +172,7 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void String_Destroy(_STL.s* self);
+    public static extern unsafe void String_Destroy(_STL.String* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -200,7 +200,7 @@ internal partial class Module
 
     [DllImport("enginestub", EntryPoint = "String_ConstructCopy")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Construct(_STL.s* self, _STL.s* other);
+    public static extern unsafe _STL.String* String_Construct(_STL.String* self, _STL.String* other);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -208,7 +208,7 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Assign(_STL.s* self, _STL.s* other);
+    public static extern unsafe _STL.String* String_Assign(_STL.String* self, _STL.String* other);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -268,30 +268,30 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe GAME.GraphicsTexture* GraphicsEngine_LoadTexture(GAME.GraphicsEngine* self, _STL.s* fileName);
+    public static extern unsafe GAME.GraphicsTexture* GraphicsEngine_LoadTexture(GAME.GraphicsEngine* self, _STL.String* fileName);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint String_Hash(_STL.s* self);
+    public static extern unsafe uint String_Hash(_STL.String* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe GAME.LoadTable* ObjectManager_GetLoadTable(GAME.ObjectManager* self, _STL.s* name);
+    public static extern unsafe GAME.LoadTable* ObjectManager_GetLoadTable(GAME.ObjectManager* self, _STL.String* name);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Allocator_Destroy(_STL.at* self);
+    public static extern unsafe void Allocator_Destroy(_STL.Allocator* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe GAME.ObjectManager* ObjectManager_Get();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe GAME.LoadTable* ObjectManager_GetResourceTable(GAME.ObjectManager* self, _STL.s* name);
+    public static extern unsafe GAME.LoadTable* ObjectManager_GetResourceTable(GAME.ObjectManager* self, _STL.String* name);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Construct(_STL.s* self, sbyte* text, _STL.at* allocator);
+    public static extern unsafe _STL.String* String_Construct(_STL.String* self, sbyte* text, _STL.Allocator* allocator);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.at* Allocator_Construct(_STL.at* self);
+    public static extern unsafe _STL.Allocator* Allocator_Construct(_STL.Allocator* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -299,14 +299,14 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void GetWorkingDirectory(_STL.s* result);
+    public static extern unsafe void GetWorkingDirectory(_STL.String* result);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MessageBoxA(HWND__* window, sbyte* text, sbyte* caption, uint type);
 
     [DllImport("enginestub", EntryPoint = "String_AssignText")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Assign(_STL.s* self, sbyte* text);
+    public static extern unsafe _STL.String* String_Assign(_STL.String* self, sbyte* text);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
@@ -326,7 +326,7 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe GAME.Object* ObjectManager_LoadObject(GAME.ObjectManager* self, _STL.s* fileName, uint id, bool flag);
+    public static extern unsafe GAME.Object* ObjectManager_LoadObject(GAME.ObjectManager* self, _STL.String* fileName, uint id, bool flag);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -387,7 +387,7 @@ internal partial class Module
 
     [DllImport("enginestub", EntryPoint = "String_ConstructEmpty")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Construct(_STL.s* self);
+    public static extern unsafe _STL.String* String_Construct(_STL.String* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
@@ -402,7 +402,7 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void FileSystem_GetFilesInDirectory(GAME.FileSystem* self, mem.aw* files, _STL.s* directory);
+    public static extern unsafe void FileSystem_GetFilesInDirectory(GAME.FileSystem* self, mem.StringList* files, _STL.String* directory);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -443,13 +443,13 @@ internal partial class Module
     public static extern unsafe void Canvas_DrawRect(GAME.GraphicsCanvas* self, GAME.Rect* rect, bool filled);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Append(_STL.s* self, _STL.s* other);
+    public static extern unsafe _STL.String* String_Append(_STL.String* self, _STL.String* other);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_FixPath(_STL.s* result, _STL.s* path, bool flag);
+    public static extern unsafe _STL.String* String_FixPath(_STL.String* result, _STL.String* path, bool flag);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Append(_STL.s* self, sbyte* text);
+    public static extern unsafe _STL.String* String_Append(_STL.String* self, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe _STL.ios_base._Loc_init* LocInit_Construct(_STL.ios_base._Loc_init* self);
@@ -471,16 +471,16 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool FileSystem_CreateFile(GAME.FileSystem* self, int mode, _STL.s* fileName, sbyte* data, bool first, bool second, bool third);
+    public static extern unsafe bool FileSystem_CreateFile(GAME.FileSystem* self, int mode, _STL.String* fileName, sbyte* data, bool first, bool second, bool third);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Replace(_STL.s* self, _STL.s* other, uint position, uint count);
+    public static extern unsafe _STL.String* String_Replace(_STL.String* self, _STL.String* other, uint position, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Erase(_STL.s* self, uint position, uint count);
+    public static extern unsafe _STL.String* String_Erase(_STL.String* self, uint position, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint String_FindLast(_STL.s* self, sbyte character, uint position);
+    public static extern unsafe uint String_FindLast(_STL.String* self, sbyte character, uint position);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void Engine_Update(GAME.Engine* self);
@@ -496,11 +496,11 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* String_End(_STL.s* self);
+    public static extern unsafe sbyte* String_End(_STL.String* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* String_Begin(_STL.s* self);
+    public static extern unsafe sbyte* String_Begin(_STL.String* self);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -508,46 +508,46 @@ internal partial class Module
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void String_Swap(_STL.s* self, _STL.s* other);
+    public static extern unsafe void String_Swap(_STL.String* self, _STL.String* other);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* String_Data(_STL.s* self);
+    public static extern unsafe sbyte* String_Data(_STL.String* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void CopyString(sbyte* destination, sbyte* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Lock_Enter(_STL.cp* self);
+    public static extern unsafe void Lock_Enter(_STL.Lock* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Allocator_Deallocate(_STL.at* self, sbyte* pointer, uint count);
+    public static extern unsafe void Allocator_Deallocate(_STL.Allocator* self, sbyte* pointer, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void String_Set(_STL.s* self, sbyte* text);
+    public static extern unsafe void String_Set(_STL.String* self, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* Allocator_Allocate(_STL.at* self, uint count, void* hint);
+    public static extern unsafe sbyte* Allocator_Allocate(_STL.Allocator* self, uint count, void* hint);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint String_Capacity(_STL.s* self);
+    public static extern unsafe uint String_Capacity(_STL.String* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Lock_Leave(_STL.cp* self);
+    public static extern unsafe void Lock_Leave(_STL.Lock* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint String_MaxSize(_STL.s* self);
+    public static extern unsafe uint String_MaxSize(_STL.String* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint String_Length(_STL.s* self);
+    public static extern unsafe uint String_Length(_STL.String* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Concat(_STL.s* self, _STL.s* other);
+    public static extern unsafe _STL.String* String_Concat(_STL.String* self, _STL.String* other);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* String_Construct(_STL.s* self, _STL._String_reserve_t reserve, uint capacity, _STL.at* allocator);
+    public static extern unsafe _STL.String* String_Construct(_STL.String* self, _STL._String_reserve_t reserve, uint capacity, _STL.Allocator* allocator);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.at* String_GetAllocator(_STL.s* self, _STL.at* allocator);
+    public static extern unsafe _STL.Allocator* String_GetAllocator(_STL.String* self, _STL.Allocator* allocator);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint StringLength(sbyte* text);
@@ -570,26 +570,26 @@ internal partial class Module
     public static extern unsafe void Engine_SetFileSystem(GAME.Engine* self, GAME.FileSystem* fileSystem);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetBaseFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetBaseFolder(GAME.Engine* self, _STL.String* folder);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetDataFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetDataFolder(GAME.Engine* self, _STL.String* folder);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetUserFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetUserFolder(GAME.Engine* self, _STL.String* folder);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetToolsFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetToolsFolder(GAME.Engine* self, _STL.String* folder);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetModFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetModFolder(GAME.Engine* self, _STL.String* folder);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* Engine_GetBaseFolder(GAME.Engine* self);
+    public static extern unsafe _STL.String* Engine_GetBaseFolder(GAME.Engine* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void Engine_SetSaveFolder(GAME.Engine* self, _STL.s* folder);
+    public static extern unsafe void Engine_SetSaveFolder(GAME.Engine* self, _STL.String* folder);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
@@ -599,16 +599,16 @@ internal partial class Module
     public static extern unsafe GAME.GraphicsEngineSettings* GraphicsEngineSettings_Construct(GAME.GraphicsEngineSettings* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void BreakUpDirectoryList(_STL.s* list, mem.aw* directories);
+    public static extern unsafe void BreakUpDirectoryList(_STL.String* list, mem.StringList* directories);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* GetFixedPath(_STL.s* result, sbyte* path);
+    public static extern unsafe _STL.String* GetFixedPath(_STL.String* result, sbyte* path);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetPrivateProfileStringA(sbyte* section, sbyte* key, sbyte* defaultValue, sbyte* buffer, uint size, sbyte* fileName);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe _STL.s* GetMyDocumentsFolder(_STL.s* result);
+    public static extern unsafe _STL.String* GetMyDocumentsFolder(_STL.String* result);
 
     [DllImport("enginestub")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
@@ -892,9 +892,9 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe mem.aj* UintList_Assign(mem.aj* self, mem.aj* other)
+    public static unsafe mem.UintList* UintList_Assign(mem.UintList* self, mem.UintList* other)
     {
-        UintVector_Assign((_STL.ca*)self, (_STL.ca*)other);
+        UintVector_Assign((_STL.UintVector*)self, (_STL.UintVector*)other);
         return self;
     }
 
@@ -933,9 +933,9 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void StringList_Destroy(mem.aw* self)
+    public static unsafe void StringList_Destroy(mem.StringList* self)
     {
-        StringVector_Destroy((_STL.cb*)self);
+        StringVector_Destroy((_STL.StringVector*)self);
     }
 
     /// <summary>
@@ -1209,7 +1209,7 @@ internal partial class Module
     /// Entries are 36 bytes, so a capacity of 5 frees 180 bytes. A null begin means nothing was
     /// ever allocated.
     /// </summary>
-    public static unsafe void RenderableList_Destroy(mem.bl* self)
+    public static unsafe void RenderableList_Destroy(mem.RenderableList* self)
     {
         // The storage pointer is read once and then used for both the null test and the free.
         uint storage = (uint)(*(int*)self);
@@ -1222,7 +1222,7 @@ internal partial class Module
     /// <summary>
     /// Entries are 96 bytes each. The freed size is the capacity, not the element count.
     /// </summary>
-    public static unsafe void LightList_Destroy(mem.bm* self)
+    public static unsafe void LightList_Destroy(mem.LightList* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1231,14 +1231,14 @@ internal partial class Module
         }
     }
 
-    public static unsafe void ResourceMap_Destroy(mem.bn* self)
+    public static unsafe void ResourceMap_Destroy(mem.ResourceMap* self)
     {
-        Tree_Destroy((_STL.cf*)self);
+        Tree_Destroy((_STL.Tree*)self);
     }
 
-    public static unsafe void ResourceTree_Destroy(_STL.bo* self)
+    public static unsafe void ResourceTree_Destroy(_STL.ResourceTree* self)
     {
-        Tree_Destroy((_STL.cf*)self);
+        Tree_Destroy((_STL.Tree*)self);
     }
 
     public static unsafe void Backend_AddLight(BitmapCreator.Backend* self)
@@ -1302,7 +1302,7 @@ internal partial class Module
         return *(int*)((nint)self + 120) / *(int*)((nint)self + 124);
     }
 
-    public static unsafe void UintVector_Destroy(_STL.ca* self)
+    public static unsafe void UintVector_Destroy(_STL.UintVector* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1316,7 +1316,7 @@ internal partial class Module
     /// freeing.
     /// </summary>
     [SpecialName]
-    public static unsafe mem.aw* StringList_Construct(mem.aw* self)
+    public static unsafe mem.StringList* StringList_Construct(mem.StringList* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -1327,20 +1327,20 @@ internal partial class Module
     /// <summary>
     /// Returns the raw begin pointer, which is null for a vector that was never allocated.
     /// </summary>
-    public static unsafe _STL.s* StringVector_Begin(_STL.cb* self)
+    public static unsafe _STL.String* StringVector_Begin(_STL.StringVector* self)
     {
-        return (_STL.s*)(*(int*)self);
+        return (_STL.String*)(*(int*)self);
     }
 
-    public static unsafe _STL.s* StringVector_End(_STL.cb* self)
+    public static unsafe _STL.String* StringVector_End(_STL.StringVector* self)
     {
-        return (_STL.s*)(*(int*)((nint)self + 4));
+        return (_STL.String*)(*(int*)((nint)self + 4));
     }
 
     /// <summary>
     /// Strings are 12 bytes each, so 36 bytes between begin and finish means 3 strings.
     /// </summary>
-    public static unsafe uint StringVector_Size(_STL.cb* self)
+    public static unsafe uint StringVector_Size(_STL.StringVector* self)
     {
         return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 12);
     }
@@ -1348,23 +1348,23 @@ internal partial class Module
     /// <summary>
     /// There is no bounds check. __n must be below StringVector_Size.
     /// </summary>
-    public static unsafe _STL.s* StringVector_At(_STL.cb* self, uint __n)
+    public static unsafe _STL.String* StringVector_At(_STL.StringVector* self, uint __n)
     {
-        return (_STL.s*)((int)(__n * 12u) + *(int*)self);
+        return (_STL.String*)((int)(__n * 12u) + *(int*)self);
     }
 
     [SpecialName]
-    public static unsafe _STL.bd* StringAllocator_Construct(_STL.bd* self)
+    public static unsafe _STL.StringAllocator* StringAllocator_Construct(_STL.StringAllocator* self)
     {
         return self;
     }
 
-    public static unsafe void StringAllocator_Destroy(_STL.bd* self)
+    public static unsafe void StringAllocator_Destroy(_STL.StringAllocator* self)
     {
     }
 
     [SpecialName]
-    public static unsafe _STL.cc* EntityVector_Construct(_STL.cc* self, _STL.bk* __a)
+    public static unsafe _STL.EntityVector* EntityVector_Construct(_STL.EntityVector* self, _STL.EntityAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -1372,7 +1372,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void EntityVector_Deallocate(_STL.cc* self)
+    public static unsafe void EntityVector_Deallocate(_STL.EntityVector* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1382,16 +1382,16 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.bk* EntityAllocator_Construct(_STL.bk* self)
+    public static unsafe _STL.EntityAllocator* EntityAllocator_Construct(_STL.EntityAllocator* self)
     {
         return self;
     }
 
-    public static unsafe void EntityAllocator_Destroy(_STL.bk* self)
+    public static unsafe void EntityAllocator_Destroy(_STL.EntityAllocator* self)
     {
     }
 
-    public static unsafe void RenderableVector_Destroy(_STL.cd* self)
+    public static unsafe void RenderableVector_Destroy(_STL.RenderableVector* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1400,7 +1400,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void GraphicsLightVector_Destroy(_STL.ce* self)
+    public static unsafe void GraphicsLightVector_Destroy(_STL.GraphicsLightVector* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1415,19 +1415,19 @@ internal partial class Module
     /// self.
     /// </summary>
     [SpecialName]
-    public static unsafe _STL.bg* StringLinkedList_Construct(_STL.bg* self, _STL.bd* __a)
+    public static unsafe _STL.StringLinkedList* StringLinkedList_Construct(_STL.StringLinkedList* self, _STL.StringAllocator* __a)
     {
         *(int*)self = 0;
         // The sentinel size must match the 20 bytes that StringLinkedList_Destroy and
         // StringListBase_Destroy free.
-        _STL.cz* node = (_STL.cz*)Allocate(20u);
+        _STL.StringListNode* node = (_STL.StringListNode*)Allocate(20u);
         *(int*)node = (int)node;
         *(int*)((nint)node + 4) = (int)node;
         *(int*)self = (int)node;
         return self;
     }
 
-    public static unsafe _STL.be* StringLinkedList_Begin(_STL.bg* self, _STL.be* result)
+    public static unsafe _STL.StringListIterator* StringLinkedList_Begin(_STL.StringLinkedList* self, _STL.StringListIterator* result)
     {
         *(int*)result = *(int*)(*(int*)self);
         return result;
@@ -1437,9 +1437,9 @@ internal partial class Module
     /// The list is cleared first so every value node is freed, and only then is the sentinel
     /// released.
     /// </summary>
-    public static unsafe void StringLinkedList_Destroy(_STL.bg* self)
+    public static unsafe void StringLinkedList_Destroy(_STL.StringLinkedList* self)
     {
-        StringListBase_Clear((_STL.db*)self);
+        StringListBase_Clear((_STL.StringListBase*)self);
         int node = *(int*)self;
         if (node != 0)
         {
@@ -1448,22 +1448,22 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.s* StringListIterator_Value(_STL.be* self)
+    public static unsafe _STL.String* StringListIterator_Value(_STL.StringListIterator* self)
     {
         // A node's value follows its two 4-byte links, at +8.
-        return (_STL.s*)(*(int*)self + 8);
+        return (_STL.String*)(*(int*)self + 8);
     }
 
-    public static unsafe void UintAllocator_Destroy(_STL.bz* self)
+    public static unsafe void UintAllocator_Destroy(_STL.UintAllocator* self)
     {
     }
 
-    public static unsafe _STL.bz* UintVector_GetAllocator(_STL.ca* self, _STL.bz* result)
+    public static unsafe _STL.UintAllocator* UintVector_GetAllocator(_STL.UintVector* self, _STL.UintAllocator* result)
     {
         return result;
     }
 
-    public static unsafe uint UintVector_Size(_STL.ca* self)
+    public static unsafe uint UintVector_Size(_STL.UintVector* self)
     {
         // Entries are 4 bytes, so the byte span shifted right by 2 is the count.
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
@@ -1475,15 +1475,15 @@ internal partial class Module
     /// all three pointers null.
     /// </summary>
     [SpecialName]
-    public static unsafe _STL.cr* UintVectorBase_Construct(_STL.cr* self, uint __n, _STL.bz* __a)
+    public static unsafe _STL.UintVectorBase* UintVectorBase_Construct(_STL.UintVectorBase* self, uint __n, _STL.UintAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
         void* storage;
-        _STL.cr* endOfStorage = (_STL.cr*)((nint)self + 8);
+        _STL.UintVectorBase* endOfStorage = (_STL.UintVectorBase*)((nint)self + 8);
         // The end-of-storage slot is set by the proxy first and overwritten once storage is
         // allocated.
-        UintAllocProxy_Construct((_STL.de*)endOfStorage, __a, null);
+        UintAllocProxy_Construct((_STL.UintAllocProxy*)endOfStorage, __a, null);
         // A zero count allocates nothing, so an empty vector owns no block.
         if (__n != 0u)
         {
@@ -1499,7 +1499,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void UintVectorBase_Destroy(_STL.cr* self)
+    public static unsafe void UintVectorBase_Destroy(_STL.UintVectorBase* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1509,7 +1509,7 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.cb* StringVector_Construct(_STL.cb* self, _STL.bd* __a)
+    public static unsafe _STL.StringVector* StringVector_Construct(_STL.StringVector* self, _STL.StringAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -1517,7 +1517,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void StringVectorBase_Destroy(_STL.cs* self)
+    public static unsafe void StringVectorBase_Destroy(_STL.StringVectorBase* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1527,15 +1527,15 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.ct* EntityVectorBase_Construct(_STL.ct* self, _STL.bk* __a)
+    public static unsafe _STL.EntityVectorBase* EntityVectorBase_Construct(_STL.EntityVectorBase* self, _STL.EntityAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        EntityAllocProxy_Construct((_STL.dg*)((nint)self + 8), __a, null);
+        EntityAllocProxy_Construct((_STL.EntityAllocProxy*)((nint)self + 8), __a, null);
         return self;
     }
 
-    public static unsafe void EntityVectorBase_Destroy(_STL.ct* self)
+    public static unsafe void EntityVectorBase_Destroy(_STL.EntityVectorBase* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1544,7 +1544,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void RenderableVectorBase_Destroy(_STL.cu* self)
+    public static unsafe void RenderableVectorBase_Destroy(_STL.RenderableVectorBase* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1553,7 +1553,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void GraphicsLightVectorBase_Destroy(_STL.cv* self)
+    public static unsafe void GraphicsLightVectorBase_Destroy(_STL.GraphicsLightVectorBase* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -1562,7 +1562,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void TreeNodeHolder_Destroy(_STL.cw* self)
+    public static unsafe void TreeNodeHolder_Destroy(_STL.TreeNodeHolder* self)
     {
         int node = *(int*)self;
         if (node != 0)
@@ -1573,7 +1573,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe _STL.co* StringLinkedList_Begin(_STL.bg* self, _STL.co* result)
+    public static unsafe _STL.StringListConstIterator* StringLinkedList_Begin(_STL.StringLinkedList* self, _STL.StringListConstIterator* result)
     {
         *(int*)result = *(int*)(*(int*)self);
         return result;
@@ -1583,9 +1583,9 @@ internal partial class Module
     /// Links a new node just before __position. The new node's links are set before its neighbours
     /// are changed, so both neighbours can be re-pointed at it without losing the old links.
     /// </summary>
-    public static unsafe _STL.be* StringLinkedList_Insert(_STL.bg* self, _STL.be* result, _STL.be* __position, _STL.s* __x)
+    public static unsafe _STL.StringListIterator* StringLinkedList_Insert(_STL.StringLinkedList* self, _STL.StringListIterator* result, _STL.StringListIterator* __position, _STL.String* __x)
     {
-        _STL.cz* node = StringLinkedList_CreateNode(self, __x);
+        _STL.StringListNode* node = StringLinkedList_CreateNode(self, __x);
         // __position points at the node the new one goes before. Its prev link at +4 gives the
         // node the new one goes after.
         _STL._List_node_base* next = (_STL._List_node_base*)(*(int*)__position);
@@ -1598,7 +1598,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void StringListBase_Destroy(_STL.db* self)
+    public static unsafe void StringListBase_Destroy(_STL.StringListBase* self)
     {
         StringListBase_Clear(self);
         int node = *(int*)self;
@@ -1609,49 +1609,49 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.be* StringListIterator_Construct(_STL.be* self, _STL.cz* __x)
+    public static unsafe _STL.StringListIterator* StringListIterator_Construct(_STL.StringListIterator* self, _STL.StringListNode* __x)
     {
         *(int*)self = (int)__x;
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.be* StringListIterator_Construct(_STL.be* self, _STL.be* __x)
+    public static unsafe _STL.StringListIterator* StringListIterator_Construct(_STL.StringListIterator* self, _STL.StringListIterator* __x)
     {
         *(int*)self = *(int*)__x;
         return self;
     }
 
-    public static unsafe void UintAllocProxy_Destroy(_STL.de* self)
+    public static unsafe void UintAllocProxy_Destroy(_STL.UintAllocProxy* self)
     {
     }
 
-    public static unsafe void StringAllocProxy_Destroy(_STL.df* self)
+    public static unsafe void StringAllocProxy_Destroy(_STL.StringAllocProxy* self)
     {
     }
 
-    public static unsafe void EntityAllocProxy_Destroy(_STL.dg* self)
+    public static unsafe void EntityAllocProxy_Destroy(_STL.EntityAllocProxy* self)
     {
     }
 
-    public static unsafe void RenderableAllocProxy_Destroy(_STL.dh* self)
+    public static unsafe void RenderableAllocProxy_Destroy(_STL.RenderableAllocProxy* self)
     {
     }
 
-    public static unsafe void GraphicsLightAllocProxy_Destroy(_STL.di* self)
+    public static unsafe void GraphicsLightAllocProxy_Destroy(_STL.GraphicsLightAllocProxy* self)
     {
     }
 
-    public static unsafe void TreeNodeAllocProxy_Destroy(_STL.dj* self)
+    public static unsafe void TreeNodeAllocProxy_Destroy(_STL.TreeNodeAllocProxy* self)
     {
     }
 
-    public static unsafe void ListNodeAllocProxy_Destroy(_STL.dk* self)
+    public static unsafe void ListNodeAllocProxy_Destroy(_STL.ListNodeAllocProxy* self)
     {
     }
 
     [SpecialName]
-    public static unsafe _STL.bz* UintAllocator_Construct(_STL.bz* self, _STL.bz* __unnamed0)
+    public static unsafe _STL.UintAllocator* UintAllocator_Construct(_STL.UintAllocator* self, _STL.UintAllocator* __unnamed0)
     {
         return self;
     }
@@ -1660,7 +1660,7 @@ internal partial class Module
     /// A null block is skipped. Otherwise __n entries of 4 bytes are freed, matching the size used
     /// to allocate them.
     /// </summary>
-    public static unsafe void UintAllocator_Deallocate(_STL.bz* self, uint* __p, uint __n)
+    public static unsafe void UintAllocator_Deallocate(_STL.UintAllocator* self, uint* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1669,7 +1669,7 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.de* UintAllocProxy_Construct(_STL.de* self, _STL.bz* __a, uint* __p)
+    public static unsafe _STL.UintAllocProxy* UintAllocProxy_Construct(_STL.UintAllocProxy* self, _STL.UintAllocator* __a, uint* __p)
     {
         *(int*)self = (int)__p;
         return self;
@@ -1679,7 +1679,7 @@ internal partial class Module
     /// This destroys each 12-byte string and frees the block, but it leaves the three pointers as
     /// they were. The caller must overwrite them, as StringVector_Reserve does.
     /// </summary>
-    public static unsafe void StringVector_Release(_STL.cb* self)
+    public static unsafe void StringVector_Release(_STL.StringVector* self)
     {
         int current, storage, begin;
         int end = *(int*)((nint)self + 4);
@@ -1688,7 +1688,7 @@ internal partial class Module
         {
             do
             {
-                String_Destroy((_STL.s*)current);
+                String_Destroy((_STL.String*)current);
                 current += 12;
             } while (current != end);
         }
@@ -1702,7 +1702,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void StringVector_SetPointers(_STL.cb* self, _STL.s* __s, _STL.s* __f, _STL.s* __e)
+    public static unsafe void StringVector_SetPointers(_STL.StringVector* self, _STL.String* __s, _STL.String* __f, _STL.String* __e)
     {
         *(int*)self = (int)__s;
         *(int*)((nint)self + 4) = (int)__f;
@@ -1710,15 +1710,15 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.cs* StringVectorBase_Construct(_STL.cs* self, _STL.bd* __a)
+    public static unsafe _STL.StringVectorBase* StringVectorBase_Construct(_STL.StringVectorBase* self, _STL.StringAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        StringAllocProxy_Construct((_STL.df*)((nint)self + 8), __a, null);
+        StringAllocProxy_Construct((_STL.StringAllocProxy*)((nint)self + 8), __a, null);
         return self;
     }
 
-    public static unsafe void StringAllocator_Deallocate(_STL.bd* self, _STL.s* __p, uint __n)
+    public static unsafe void StringAllocator_Deallocate(_STL.StringAllocator* self, _STL.String* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1726,7 +1726,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void EntityAllocator_Deallocate(_STL.bk* self, GAME.Entity** __p, uint __n)
+    public static unsafe void EntityAllocator_Deallocate(_STL.EntityAllocator* self, GAME.Entity** __p, uint __n)
     {
         if (__p != null)
         {
@@ -1735,17 +1735,17 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.dg* EntityAllocProxy_Construct(_STL.dg* self, _STL.bk* __a, GAME.Entity** __p)
+    public static unsafe _STL.EntityAllocProxy* EntityAllocProxy_Construct(_STL.EntityAllocProxy* self, _STL.EntityAllocator* __a, GAME.Entity** __p)
     {
         *(int*)self = (int)__p;
         return self;
     }
 
-    public static unsafe void RenderableAllocator_Destroy(_STL.dm* self)
+    public static unsafe void RenderableAllocator_Destroy(_STL.RenderableAllocator* self)
     {
     }
 
-    public static unsafe void RenderableAllocator_Deallocate(_STL.dm* self, GAME.GraphicsSceneRenderer.RenderableEntry* __p, uint __n)
+    public static unsafe void RenderableAllocator_Deallocate(_STL.RenderableAllocator* self, GAME.GraphicsSceneRenderer.RenderableEntry* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1753,11 +1753,11 @@ internal partial class Module
         }
     }
 
-    public static unsafe void GraphicsLightAllocator_Destroy(_STL.dn* self)
+    public static unsafe void GraphicsLightAllocator_Destroy(_STL.GraphicsLightAllocator* self)
     {
     }
 
-    public static unsafe void GraphicsLightAllocator_Deallocate(_STL.dn* self, GAME.GraphicsLight* __p, uint __n)
+    public static unsafe void GraphicsLightAllocator_Deallocate(_STL.GraphicsLightAllocator* self, GAME.GraphicsLight* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1765,26 +1765,26 @@ internal partial class Module
         }
     }
 
-    public static unsafe _STL.dq** Tree_Root(_STL.cf* self)
+    public static unsafe _STL.TreeNode** Tree_Root(_STL.Tree* self)
     {
-        return (_STL.dq**)(*(int*)self + 4);
+        return (_STL.TreeNode**)(*(int*)self + 4);
     }
 
-    public static unsafe _STL.dq** Tree_Leftmost(_STL.cf* self)
+    public static unsafe _STL.TreeNode** Tree_Leftmost(_STL.Tree* self)
     {
-        return (_STL.dq**)(*(int*)self + 8);
+        return (_STL.TreeNode**)(*(int*)self + 8);
     }
 
-    public static unsafe _STL.dq** Tree_Rightmost(_STL.cf* self)
+    public static unsafe _STL.TreeNode** Tree_Rightmost(_STL.Tree* self)
     {
-        return (_STL.dq**)(*(int*)self + 12);
+        return (_STL.TreeNode**)(*(int*)self + 12);
     }
 
-    public static unsafe void TreeNodeAllocator_Destroy(_STL.dp* self)
+    public static unsafe void TreeNodeAllocator_Destroy(_STL.TreeNodeAllocator* self)
     {
     }
 
-    public static unsafe void TreeNodeAllocator_Deallocate(_STL.dp* self, _STL.dq* __p, uint __n)
+    public static unsafe void TreeNodeAllocator_Deallocate(_STL.TreeNodeAllocator* self, _STL.TreeNode* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1793,17 +1793,17 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.dk* ListNodeAllocProxy_Construct(_STL.dk* self, _STL.da* __a, _STL.cz* __p)
+    public static unsafe _STL.ListNodeAllocProxy* ListNodeAllocProxy_Construct(_STL.ListNodeAllocProxy* self, _STL.ListNodeAllocator* __a, _STL.StringListNode* __p)
     {
         *(int*)self = (int)__p;
         return self;
     }
 
-    public static unsafe void ListNodeAllocator_Destroy(_STL.da* self)
+    public static unsafe void ListNodeAllocator_Destroy(_STL.ListNodeAllocator* self)
     {
     }
 
-    public static unsafe void ListNodeAllocator_Deallocate(_STL.da* self, _STL.cz* __p, uint __n)
+    public static unsafe void ListNodeAllocator_Deallocate(_STL.ListNodeAllocator* self, _STL.StringListNode* __p, uint __n)
     {
         if (__p != null)
         {
@@ -1812,33 +1812,33 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.co* StringListConstIterator_Construct(_STL.co* self, _STL.cz* __x)
+    public static unsafe _STL.StringListConstIterator* StringListConstIterator_Construct(_STL.StringListConstIterator* self, _STL.StringListNode* __x)
     {
         *(int*)self = (int)__x;
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.df* StringAllocProxy_Construct(_STL.df* self, _STL.bd* __a, _STL.s* __p)
+    public static unsafe _STL.StringAllocProxy* StringAllocProxy_Construct(_STL.StringAllocProxy* self, _STL.StringAllocator* __a, _STL.String* __p)
     {
         *(int*)self = (int)__p;
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.bk* EntityAllocator_Construct(_STL.bk* self, _STL.bk* __unnamed0)
+    public static unsafe _STL.EntityAllocator* EntityAllocator_Construct(_STL.EntityAllocator* self, _STL.EntityAllocator* __unnamed0)
     {
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.da* ListNodeAllocator_Construct(_STL.da* self, _STL.da* __unnamed0)
+    public static unsafe _STL.ListNodeAllocator* ListNodeAllocator_Construct(_STL.ListNodeAllocator* self, _STL.ListNodeAllocator* __unnamed0)
     {
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.bd* StringAllocator_Construct(_STL.bd* self, _STL.bd* __unnamed0)
+    public static unsafe _STL.StringAllocator* StringAllocator_Construct(_STL.StringAllocator* self, _STL.StringAllocator* __unnamed0)
     {
         return self;
     }
@@ -1848,9 +1848,9 @@ internal partial class Module
     /// example, with 3 strings and n = 8, the finish pointer becomes begin + 36 and the end of
     /// storage becomes begin + 96.
     /// </summary>
-    public static unsafe void StringVector_Reserve(_STL.cb* self, uint __n)
+    public static unsafe void StringVector_Reserve(_STL.StringVector* self, uint __n)
     {
-        _STL.s* storage;
+        _STL.String* storage;
         int begin = *(int*)self;
         if ((uint)((*(int*)((nint)self + 8) - begin) / 12) < __n)
         {
@@ -1868,7 +1868,7 @@ internal partial class Module
             else if (__n != 0u)
             {
                 // An empty vector with no storage gets a fresh block, and no copy is needed.
-                storage = (_STL.s*)Allocate(__n * 12u);
+                storage = (_STL.String*)Allocate(__n * 12u);
             }
             else
             {
@@ -1884,15 +1884,15 @@ internal partial class Module
     /// The right subtree is freed by recursion and the left chain by the loop. The recursion depth
     /// therefore grows only along right branches. Each node is 68 bytes.
     /// </summary>
-    public static unsafe void Tree_Erase(_STL.cf* self, _STL.dq* __x)
+    public static unsafe void Tree_Erase(_STL.Tree* self, _STL.TreeNode* __x)
     {
         if (__x != null)
         {
-            _STL.dq* left;
+            _STL.TreeNode* left;
             do
             {
-                Tree_Erase(self, (_STL.dq*)(*(int*)((nint)__x + 12)));
-                left = (_STL.dq*)(*(int*)((nint)__x + 8));
+                Tree_Erase(self, (_STL.TreeNode*)(*(int*)((nint)__x + 12)));
+                left = (_STL.TreeNode*)(*(int*)((nint)__x + 8));
                 // The left child is read before the node is freed; reading it after the free would
                 // touch released memory.
                 Deallocate(__x, 68u);
@@ -1923,15 +1923,15 @@ internal partial class Module
     /// <summary>
     /// Destroys each 12-byte string in order. An empty range does nothing.
     /// </summary>
-    public static unsafe void DestroyStrings(_STL.s* __first, _STL.s* __last)
+    public static unsafe void DestroyStrings(_STL.String* __first, _STL.String* __last)
     {
-        _STL.s* current = __first;
+        _STL.String* current = __first;
         if (__first != __last)
         {
             do
             {
                 String_Destroy(current);
-                current = (_STL.s*)((nint)current + 12);
+                current = (_STL.String*)((nint)current + 12);
             } while (current != __last);
         }
     }
@@ -1940,9 +1940,9 @@ internal partial class Module
     /// A null target skips construction. If construction throws, the placement delete runs, and it
     /// frees nothing.
     /// </summary>
-    public static unsafe void ConstructString(_STL.s* __p, _STL.s* __val)
+    public static unsafe void ConstructString(_STL.String* __p, _STL.String* __val)
     {
-        _STL.s* original = __p;
+        _STL.String* original = __p;
         bool constructed = false;
         try
         {
@@ -1966,27 +1966,27 @@ internal partial class Module
     /// back. It returns one past the last string written. Overlap is allowed only when the
     /// destination starts before the source.
     /// </summary>
-    public static unsafe _STL.s* CopyStrings(_STL.s* __first, _STL.s* __last, _STL.s* __result, _STL.__false_type* __unnamed3)
+    public static unsafe _STL.String* CopyStrings(_STL.String* __first, _STL.String* __last, _STL.String* __result, _STL.__false_type* __unnamed3)
     {
-        _STL.s* current = __result;
+        _STL.String* current = __result;
         uint remaining;
         // A count of zero or less skips the loop and returns __result unchanged.
         int count = (int)(((nint)__last - (nint)__first) / 12);
         if (count > 0)
         {
-            _STL.s* distance = (_STL.s*)((nint)__first - (nint)__result);
+            _STL.String* distance = (_STL.String*)((nint)__first - (nint)__result);
             remaining = (uint)count;
             do
             {
-                String_Assign(current, (_STL.s*)((nint)distance + (nint)current));
-                current = (_STL.s*)((nint)current + 12);
+                String_Assign(current, (_STL.String*)((nint)distance + (nint)current));
+                current = (_STL.String*)((nint)current + 12);
                 remaining--;
             } while (remaining > 0u);
         }
         return current;
     }
 
-    public static unsafe void DestroyString(_STL.s* __pointer)
+    public static unsafe void DestroyString(_STL.String* __pointer)
     {
         String_Destroy(__pointer);
     }
@@ -2021,7 +2021,7 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.da* ListNodeAllocator_Construct(_STL.da* self, _STL.bd* __unnamed0)
+    public static unsafe _STL.ListNodeAllocator* ListNodeAllocator_Construct(_STL.ListNodeAllocator* self, _STL.StringAllocator* __unnamed0)
     {
         return self;
     }
@@ -2030,7 +2030,7 @@ internal partial class Module
     /// Bit 0 of flags asks for the memory to be freed after destruction. Without it, only the
     /// string's contents are released.
     /// </summary>
-    public static unsafe void* String_DeletingDestructor(_STL.s* self, uint flags)
+    public static unsafe void* String_DeletingDestructor(_STL.String* self, uint flags)
     {
         String_Destroy(self);
         if ((flags & 1u) != 0u)
@@ -2040,22 +2040,22 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe uint StringVector_Capacity(_STL.cb* self)
+    public static unsafe uint StringVector_Capacity(_STL.StringVector* self)
     {
         return (uint)((*(int*)((nint)self + 8) - *(int*)self) / 12);
     }
 
-    public static unsafe _STL.dq** TreeNode_Left(_STL.dq* __x)
+    public static unsafe _STL.TreeNode** TreeNode_Left(_STL.TreeNode* __x)
     {
-        return (_STL.dq**)((nint)__x + 8);
+        return (_STL.TreeNode**)((nint)__x + 8);
     }
 
-    public static unsafe _STL.dq** TreeNode_Right(_STL.dq* __x)
+    public static unsafe _STL.TreeNode** TreeNode_Right(_STL.TreeNode* __x)
     {
-        return (_STL.dq**)((nint)__x + 12);
+        return (_STL.TreeNode**)((nint)__x + 12);
     }
 
-    public static unsafe void DestroyTreeValue(_STL.dt* __pointer)
+    public static unsafe void DestroyTreeValue(_STL.TreeValue* __pointer)
     {
     }
 
@@ -2078,15 +2078,15 @@ internal partial class Module
     {
     }
 
-    public static unsafe void DestroyStrings(_STL.s* __first, _STL.s* __last, _STL.s* __unnamed2)
+    public static unsafe void DestroyStrings(_STL.String* __first, _STL.String* __last, _STL.String* __unnamed2)
     {
-        _STL.s* current = __first;
+        _STL.String* current = __first;
         if (__first != __last)
         {
             do
             {
                 String_Destroy(current);
-                current = (_STL.s*)((nint)current + 12);
+                current = (_STL.String*)((nint)current + 12);
             } while (current != __last);
         }
     }
@@ -2095,7 +2095,7 @@ internal partial class Module
     /// Assigns element by element from the front, returning the end of the written range. Each
     /// assignment copies string contents rather than moving them.
     /// </summary>
-    public static unsafe _STL.s* CopyStringsRandomAccess(_STL.s* __first, _STL.s* __last, _STL.s* __result, _STL.random_access_iterator_tag* __unnamed3, int* __unnamed4)
+    public static unsafe _STL.String* CopyStringsRandomAccess(_STL.String* __first, _STL.String* __last, _STL.String* __result, _STL.random_access_iterator_tag* __unnamed3, int* __unnamed4)
     {
         uint remaining;
         int count = (int)(((nint)__last - (nint)__first) / 12);
@@ -2105,8 +2105,8 @@ internal partial class Module
             do
             {
                 String_Assign(__result, __first);
-                __first = (_STL.s*)((nint)__first + 12);
-                __result = (_STL.s*)((nint)__result + 12);
+                __first = (_STL.String*)((nint)__first + 12);
+                __result = (_STL.String*)((nint)__result + 12);
                 remaining--;
             } while (remaining > 0u);
         }
@@ -2144,14 +2144,14 @@ internal partial class Module
     {
     }
 
-    public static unsafe void DestroyStrings(_STL.s* __first, _STL.s* __last, _STL.__false_type* __unnamed2)
+    public static unsafe void DestroyStrings(_STL.String* __first, _STL.String* __last, _STL.__false_type* __unnamed2)
     {
         if (__first != __last)
         {
             do
             {
                 String_Destroy(__first);
-                __first = (_STL.s*)((nint)__first + 12);
+                __first = (_STL.String*)((nint)__first + 12);
             } while (__first != __last);
         }
     }
@@ -2198,31 +2198,31 @@ internal partial class Module
         return start;
     }
 
-    public static unsafe void BackendScene_CollectRegions(GAME.BackendScene* self, _STL.eb* regions, GAME.Region* startRegion, GAME.Frustum* frustum)
+    public static unsafe void BackendScene_CollectRegions(GAME.BackendScene* self, _STL.RegionVector* regions, GAME.Region* startRegion, GAME.Frustum* frustum)
     {
     }
 
-    public static unsafe GAME.Entity** EntityVector_Begin(_STL.cc* self)
+    public static unsafe GAME.Entity** EntityVector_Begin(_STL.EntityVector* self)
     {
         return (GAME.Entity**)(*(int*)self);
     }
 
-    public static unsafe GAME.Entity** EntityVector_End(_STL.cc* self)
+    public static unsafe GAME.Entity** EntityVector_End(_STL.EntityVector* self)
     {
         return (GAME.Entity**)(*(int*)((nint)self + 4));
     }
 
-    public static unsafe GAME.Entity** EntityVector_EndConst(_STL.cc* self)
+    public static unsafe GAME.Entity** EntityVector_EndConst(_STL.EntityVector* self)
     {
         return (GAME.Entity**)(*(int*)((nint)self + 4));
     }
 
-    public static unsafe uint EntityVector_Size(_STL.cc* self)
+    public static unsafe uint EntityVector_Size(_STL.EntityVector* self)
     {
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    public static unsafe void EntityVector_Release(_STL.cc* self)
+    public static unsafe void EntityVector_Release(_STL.EntityVector* self)
     {
         int storage;
         int begin = *(int*)self;
@@ -2233,7 +2233,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void EntityVector_SetPointers(_STL.cc* self, GAME.Entity** __s, GAME.Entity** __f, GAME.Entity** __e)
+    public static unsafe void EntityVector_SetPointers(_STL.EntityVector* self, GAME.Entity** __s, GAME.Entity** __f, GAME.Entity** __e)
     {
         *(int*)self = (int)__s;
         *(int*)((nint)self + 4) = (int)__f;
@@ -2448,7 +2448,7 @@ internal partial class Module
     /// The recursion limit is twice floor(log2 n). For example, 20 strings give floor(log2 20) = 4
     /// and a limit of 8. After that, a final insertion pass finishes the order.
     /// </summary>
-    public static unsafe void SortStrings(_STL.s* __first, _STL.s* __last)
+    public static unsafe void SortStrings(_STL.String* __first, _STL.String* __last)
     {
         if (__first != __last)
         {
@@ -2463,8 +2463,8 @@ internal partial class Module
                     count >>= 1;
                 } while (count != 1);
             }
-            _STL.ew finalCompare = default(_STL.ew);
-            _STL.ew loopCompare = default(_STL.ew);
+            _STL.StringLess finalCompare = default(_STL.StringLess);
+            _STL.StringLess loopCompare = default(_STL.StringLess);
             // A zero depth limit means the sort falls back to heap sorting immediately, which
             // bounds the worst case.
             IntroSortLoop(__first, __last, 0, depth << 1, loopCompare);
@@ -2490,7 +2490,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe _STL.ew* StringLess_Construct(_STL.ew* self, _STL.s* __unnamed0)
+    public static unsafe _STL.StringLess* StringLess_Construct(_STL.StringLess* self, _STL.String* __unnamed0)
     {
         return self;
     }
@@ -2500,14 +2500,14 @@ internal partial class Module
     /// Longer ranges sort the first 16 with bounds checks and the rest without them, which relies
     /// on the smallest element already lying in the first 16 after partitioning.
     /// </summary>
-    public static unsafe void FinalInsertionSort(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void FinalInsertionSort(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
         // A range of exactly 16 strings still gets the guarded sort.
         if (!(((nint)__last - (nint)__first) / 12 <= 16))
         {
             // The first 16 elements are sorted with bounds checks, so the unguarded pass that
             // follows always finds a smaller or equal element before running off the front.
-            _STL.s* middle = (_STL.s*)((nint)__first + 192);
+            _STL.String* middle = (_STL.String*)((nint)__first + 192);
             InsertionSort(__first, middle, __comp);
             UnguardedInsertionSort(middle, __last, __comp);
         }
@@ -2517,7 +2517,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void PartialSort(_STL.s* __first, _STL.s* __middle, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void PartialSort(_STL.String* __first, _STL.String* __middle, _STL.String* __last, _STL.StringLess __comp)
     {
         PartialSortAux(__first, __middle, __last, 0, __comp);
     }
@@ -2526,7 +2526,7 @@ internal partial class Module
     /// Returns the middle of three strings by lexicographic byte order. On ties it may return
     /// either equal element.
     /// </summary>
-    public static unsafe _STL.s* MedianOfThree(_STL.s* __a, _STL.s* __b, _STL.s* __c, _STL.ew __comp)
+    public static unsafe _STL.String* MedianOfThree(_STL.String* __a, _STL.String* __b, _STL.String* __c, _STL.StringLess __comp)
     {
         if (CompareRanges(String_Begin(__a), String_End(__a), String_Begin(__b), String_End(__b)) < 0)
         {
@@ -2551,7 +2551,7 @@ internal partial class Module
         return __b;
     }
 
-    public static unsafe void UnguardedInsertionSort(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void UnguardedInsertionSort(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
         UnguardedInsertionSortAux(__first, __last, 0, __comp);
     }
@@ -2561,7 +2561,7 @@ internal partial class Module
     /// depends on this being strict.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool StringLess_Invoke(_STL.ew* self, _STL.s* __x, _STL.s* __y)
+    public static unsafe bool StringLess_Invoke(_STL.StringLess* self, _STL.String* __x, _STL.String* __y)
     {
         return CompareRanges(String_Begin(__x), String_End(__x), String_Begin(__y), String_End(__y)) < 0;
     }
@@ -2569,7 +2569,7 @@ internal partial class Module
     /// <summary>
     /// Swaps contents through the native string swap, without copying characters.
     /// </summary>
-    public static unsafe void IterSwapStrings(_STL.s* __i1, _STL.s* __i2)
+    public static unsafe void IterSwapStrings(_STL.String* __i1, _STL.String* __i2)
     {
         String_Swap(__i1, __i2);
     }
@@ -2596,12 +2596,12 @@ internal partial class Module
 
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool StringLessThan(_STL.s* __x, _STL.s* __y)
+    public static unsafe bool StringLessThan(_STL.String* __x, _STL.String* __y)
     {
         return CompareRanges(String_Begin(__x), String_End(__x), String_Begin(__y), String_End(__y)) < 0;
     }
 
-    public static unsafe void MakeHeap(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void MakeHeap(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
         // Builds a heap in place over the whole range.
         MakeHeapAux(__first, __last, __comp, 0, 0);
@@ -2611,10 +2611,10 @@ internal partial class Module
     /// Pops the largest element to the back until one element remains. For example, 5 strings take
     /// 4 pops.
     /// </summary>
-    public static unsafe void SortHeap(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void SortHeap(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
-        _STL.s* remaining;
-        _STL.s* span = (_STL.s*)((nint)__last - (nint)__first);
+        _STL.String* remaining;
+        _STL.String* span = (_STL.String*)((nint)__last - (nint)__first);
         // Ranges of one string or fewer are already sorted.
         if (!((nint)span / 12 <= 1))
         {
@@ -2622,13 +2622,13 @@ internal partial class Module
             do
             {
                 PopHeap(__first, __last, __comp);
-                __last = (_STL.s*)((nint)__last - 12);
-                remaining = (_STL.s*)((nint)remaining - 12);
+                __last = (_STL.String*)((nint)__last - 12);
+                remaining = (_STL.String*)((nint)remaining - 12);
             } while ((nint)remaining / 12 > 1);
         }
     }
 
-    public static unsafe void SwapStrings(_STL.s* __x, _STL.s* __y)
+    public static unsafe void SwapStrings(_STL.String* __x, _STL.String* __y)
     {
         String_Swap(__x, __y);
     }
@@ -2653,7 +2653,7 @@ internal partial class Module
         return end;
     }
 
-    public static unsafe void PopHeap(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void PopHeap(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
         PopHeapAux(__first, __last, 0, __comp);
     }
@@ -2678,19 +2678,19 @@ internal partial class Module
     /// when it lies after it. __result is the end of the destination, and the start of what was
     /// written is returned.
     /// </summary>
-    public static unsafe _STL.s* CopyStringsBackward(_STL.s* __first, _STL.s* __last, _STL.s* __result, _STL.__false_type* __unnamed3)
+    public static unsafe _STL.String* CopyStringsBackward(_STL.String* __first, _STL.String* __last, _STL.String* __result, _STL.__false_type* __unnamed3)
     {
-        _STL.s* current = __result;
+        _STL.String* current = __result;
         uint remaining;
         int count = (int)(((nint)__last - (nint)__first) / 12);
         if (count > 0)
         {
-            _STL.s* distance = (_STL.s*)((nint)__last - (nint)__result);
+            _STL.String* distance = (_STL.String*)((nint)__last - (nint)__result);
             remaining = (uint)count;
             do
             {
-                current = (_STL.s*)((nint)current - 12);
-                String_Assign(current, (_STL.s*)((nint)distance + (nint)current));
+                current = (_STL.String*)((nint)current - 12);
+                String_Assign(current, (_STL.String*)((nint)distance + (nint)current));
                 remaining--;
             } while (remaining > 0u);
         }
@@ -2716,7 +2716,7 @@ internal partial class Module
     /// Assigns from the back, so a destination that overlaps after the source is not overwritten
     /// before it is read.
     /// </summary>
-    public static unsafe _STL.s* CopyStringsBackwardRandomAccess(_STL.s* __first, _STL.s* __last, _STL.s* __result, _STL.random_access_iterator_tag* __unnamed3, int* __unnamed4)
+    public static unsafe _STL.String* CopyStringsBackwardRandomAccess(_STL.String* __first, _STL.String* __last, _STL.String* __result, _STL.random_access_iterator_tag* __unnamed3, int* __unnamed4)
     {
         uint remaining;
         int count = (int)(((nint)__last - (nint)__first) / 12);
@@ -2725,8 +2725,8 @@ internal partial class Module
             remaining = (uint)count;
             do
             {
-                __last = (_STL.s*)((nint)__last - 12);
-                __result = (_STL.s*)((nint)__result - 12);
+                __last = (_STL.String*)((nint)__last - 12);
+                __result = (_STL.String*)((nint)__result - 12);
                 String_Assign(__result, __last);
                 remaining--;
             } while (remaining > 0u);
@@ -2742,9 +2742,9 @@ internal partial class Module
     public static unsafe void LightManager_EnableShadows(BitmapCreator.LightManager* self, [MarshalAs(UnmanagedType.U1)] bool value)
     {
         *(bool*)((nint)self + 4) = value;
-        for (uint index = 0; index < LightVector_Size((_STL.fb*)((nint)self + 12)); index++)
+        for (uint index = 0; index < LightVector_Size((_STL.LightVector*)((nint)self + 12)); index++)
         {
-            GraphicsLight_EnableShadows((GAME.GraphicsLight*)((nint)LightVector_At((_STL.fb*)((nint)self + 12), index) + 68), value);
+            GraphicsLight_EnableShadows((GAME.GraphicsLight*)((nint)LightVector_At((_STL.LightVector*)((nint)self + 12), index) + 68), value);
         }
     }
 
@@ -2834,35 +2834,35 @@ internal partial class Module
             lights = (BitmapCreator.LightManager*)((nint)self + 12);
             // The erase position is the selected index times 164 bytes from the start of the
             // storage.
-            LightVector_Erase((_STL.fb*)lights, selected * 164 + *(int*)lights);
+            LightVector_Erase((_STL.LightVector*)lights, selected * 164 + *(int*)lights);
         }
         *(int*)((nint)self + 8) = -1;
     }
 
-    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_Begin(_STL.fb* self)
+    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_Begin(_STL.LightVector* self)
     {
         return (BitmapCreator.LightManager.LightStruct*)(*(int*)self);
     }
 
-    public static unsafe uint LightVector_Size(_STL.fb* self)
+    public static unsafe uint LightVector_Size(_STL.LightVector* self)
     {
         // 164-byte elements; for example, a 492-byte span holds 3 lights.
         return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 164);
     }
 
-    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_At(_STL.fb* self, uint __n)
+    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_At(_STL.LightVector* self, uint __n)
     {
         // There is no bounds check; __n must be below LightVector_Size.
         return (BitmapCreator.LightManager.LightStruct*)((int)(__n * 164u) + *(int*)self);
     }
 
-    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_AtConst(_STL.fb* self, uint __n)
+    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_AtConst(_STL.LightVector* self, uint __n)
     {
         return (BitmapCreator.LightManager.LightStruct*)((int)(__n * 164u) + *(int*)self);
     }
 
     [SpecialName]
-    public static unsafe _STL.fb* LightVector_Construct(_STL.fb* self, _STL.fa* __a)
+    public static unsafe _STL.LightVector* LightVector_Construct(_STL.LightVector* self, _STL.LightAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -2873,7 +2873,7 @@ internal partial class Module
     /// <summary>
     /// Elements are 164 bytes each, and the freed size is the capacity in whole elements.
     /// </summary>
-    public static unsafe void LightVector_Deallocate(_STL.fb* self)
+    public static unsafe void LightVector_Deallocate(_STL.LightVector* self)
     {
         uint storage = (uint)(*(int*)self);
         if (storage != 0u)
@@ -2883,21 +2883,21 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.fa* LightAllocator_Construct(_STL.fa* self)
+    public static unsafe _STL.LightAllocator* LightAllocator_Construct(_STL.LightAllocator* self)
     {
         return self;
     }
 
-    public static unsafe void LightAllocator_Destroy(_STL.fa* self)
+    public static unsafe void LightAllocator_Destroy(_STL.LightAllocator* self)
     {
     }
 
-    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_BeginConst(_STL.fb* self)
+    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_BeginConst(_STL.LightVector* self)
     {
         return (BitmapCreator.LightManager.LightStruct*)(*(int*)self);
     }
 
-    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_End(_STL.fb* self)
+    public static unsafe BitmapCreator.LightManager.LightStruct* LightVector_End(_STL.LightVector* self)
     {
         return (BitmapCreator.LightManager.LightStruct*)(*(int*)((nint)self + 4));
     }
@@ -2906,7 +2906,7 @@ internal partial class Module
     /// A smaller size erases the tail. An equal or larger size fill-inserts copies of __x at the
     /// end; when the size is equal the count is 0 and nothing is added.
     /// </summary>
-    public static unsafe void LightVector_Resize(_STL.fb* self, uint __new_size, BitmapCreator.LightManager.LightStruct* __x)
+    public static unsafe void LightVector_Resize(_STL.LightVector* self, uint __new_size, BitmapCreator.LightManager.LightStruct* __x)
     {
         int begin, end;
         int last = *(int*)((nint)self + 4);
@@ -2924,15 +2924,15 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.fc* LightVectorBase_Construct(_STL.fc* self, _STL.fa* __a)
+    public static unsafe _STL.LightVectorBase* LightVectorBase_Construct(_STL.LightVectorBase* self, _STL.LightAllocator* __a)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
-        LightAllocProxy_Construct((_STL.fd*)((nint)self + 8), __a, null);
+        LightAllocProxy_Construct((_STL.LightAllocProxy*)((nint)self + 8), __a, null);
         return self;
     }
 
-    public static unsafe void LightVectorBase_Destroy(_STL.fc* self)
+    public static unsafe void LightVectorBase_Destroy(_STL.LightVectorBase* self)
     {
         // A null begin means nothing was ever allocated, so nothing is freed.
         uint storage = (uint)(*(int*)self);
@@ -2942,19 +2942,19 @@ internal partial class Module
         }
     }
 
-    public static unsafe void LightAllocProxy_Destroy(_STL.fd* self)
+    public static unsafe void LightAllocProxy_Destroy(_STL.LightAllocProxy* self)
     {
     }
 
     /// <summary>
     /// Inserts __n copies of __x before __pos; all the work happens in the fill-insert routine.
     /// </summary>
-    public static unsafe void LightVector_Insert(_STL.fb* self, BitmapCreator.LightManager.LightStruct* __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
+    public static unsafe void LightVector_Insert(_STL.LightVector* self, BitmapCreator.LightManager.LightStruct* __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
     {
         LightVector_FillInsert(self, __pos, __n, __x);
     }
 
-    public static unsafe void LightVector_Release(_STL.fb* self)
+    public static unsafe void LightVector_Release(_STL.LightVector* self)
     {
         int storage;
         int begin = *(int*)self;
@@ -2965,14 +2965,14 @@ internal partial class Module
         }
     }
 
-    public static unsafe void LightVector_SetPointers(_STL.fb* self, BitmapCreator.LightManager.LightStruct* __s, BitmapCreator.LightManager.LightStruct* __f, BitmapCreator.LightManager.LightStruct* __e)
+    public static unsafe void LightVector_SetPointers(_STL.LightVector* self, BitmapCreator.LightManager.LightStruct* __s, BitmapCreator.LightManager.LightStruct* __f, BitmapCreator.LightManager.LightStruct* __e)
     {
         *(int*)self = (int)__s;
         *(int*)((nint)self + 4) = (int)__f;
         *(int*)((nint)self + 8) = (int)__e;
     }
 
-    public static unsafe void LightAllocator_Deallocate(_STL.fa* self, BitmapCreator.LightManager.LightStruct* __p, uint __n)
+    public static unsafe void LightAllocator_Deallocate(_STL.LightAllocator* self, BitmapCreator.LightManager.LightStruct* __p, uint __n)
     {
         if (__p != null)
         {
@@ -2981,14 +2981,14 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe _STL.fd* LightAllocProxy_Construct(_STL.fd* self, _STL.fa* __a, BitmapCreator.LightManager.LightStruct* __p)
+    public static unsafe _STL.LightAllocProxy* LightAllocProxy_Construct(_STL.LightAllocProxy* self, _STL.LightAllocator* __a, BitmapCreator.LightManager.LightStruct* __p)
     {
         *(int*)self = (int)__p;
         return self;
     }
 
     [SpecialName]
-    public static unsafe _STL.fa* LightAllocator_Construct(_STL.fa* self, _STL.fa* __unnamed0)
+    public static unsafe _STL.LightAllocator* LightAllocator_Construct(_STL.LightAllocator* self, _STL.LightAllocator* __unnamed0)
     {
         return self;
     }

@@ -17,7 +17,7 @@ internal partial class Module
     /// Partitions around a median-of-three pivot until a range holds 16 strings or fewer, which
     /// FinalInsertionSort then finishes. When the depth limit runs out the range is heap sorted.
     /// </summary>
-    public static unsafe void IntroSortLoop(_STL.s* __first, _STL.s* __last, int __unnamed2, int __depth_limit, _STL.ew __comp)
+    public static unsafe void IntroSortLoop(_STL.String* __first, _STL.String* __last, int __unnamed2, int __depth_limit, _STL.StringLess __comp)
     {
         while (__last - __first > 16)
         {
@@ -28,10 +28,10 @@ internal partial class Module
             }
             __depth_limit--;
             // The pivot is copied, because the swaps below move the string it was taken from.
-            _STL.s pivot;
+            _STL.String pivot;
             String_Construct(&pivot, MedianOfThree(__first, __first + (__last - __first) / 2, __last - 1, __comp));
-            _STL.s* low = __first;
-            _STL.s* high = __last;
+            _STL.String* low = __first;
+            _STL.String* high = __last;
             while (true)
             {
                 while (StringLessThan(low, &pivot))
@@ -56,11 +56,11 @@ internal partial class Module
         }
     }
 
-    public static unsafe void InsertionSort(_STL.s* __first, _STL.s* __last, _STL.ew __comp)
+    public static unsafe void InsertionSort(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
-        for (_STL.s* next = __first + 1; next < __last; next++)
+        for (_STL.String* next = __first + 1; next < __last; next++)
         {
-            for (_STL.s* current = next; current > __first && StringLessThan(current, current - 1); current--)
+            for (_STL.String* current = next; current > __first && StringLessThan(current, current - 1); current--)
             {
                 String_Swap(current, current - 1);
             }
@@ -71,11 +71,11 @@ internal partial class Module
     /// Has no bound at the front: a string no greater than every one in the range must lie before
     /// __first.
     /// </summary>
-    public static unsafe void UnguardedInsertionSortAux(_STL.s* __first, _STL.s* __last, int __unnamed2, _STL.ew __comp)
+    public static unsafe void UnguardedInsertionSortAux(_STL.String* __first, _STL.String* __last, int __unnamed2, _STL.StringLess __comp)
     {
-        for (_STL.s* next = __first; next < __last; next++)
+        for (_STL.String* next = __first; next < __last; next++)
         {
-            for (_STL.s* current = next; StringLessThan(current, current - 1); current--)
+            for (_STL.String* current = next; StringLessThan(current, current - 1); current--)
             {
                 String_Swap(current, current - 1);
             }
@@ -85,10 +85,10 @@ internal partial class Module
     /// <summary>
     /// Leaves the smallest (__middle - __first) strings, sorted, in front.
     /// </summary>
-    public static unsafe void PartialSortAux(_STL.s* __first, _STL.s* __middle, _STL.s* __last, int __unnamed3, _STL.ew __comp)
+    public static unsafe void PartialSortAux(_STL.String* __first, _STL.String* __middle, _STL.String* __last, int __unnamed3, _STL.StringLess __comp)
     {
         MakeHeap(__first, __middle, __comp);
-        for (_STL.s* current = __middle; current < __last; current++)
+        for (_STL.String* current = __middle; current < __last; current++)
         {
             if (StringLessThan(current, __first))
             {
@@ -99,7 +99,7 @@ internal partial class Module
         SortHeap(__first, __middle, __comp);
     }
 
-    public static unsafe void MakeHeapAux(_STL.s* __first, _STL.s* __last, _STL.ew __comp, int __unnamed3, int __unnamed4)
+    public static unsafe void MakeHeapAux(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp, int __unnamed3, int __unnamed4)
     {
         int count = (int)(__last - __first);
         for (int parent = (count - 2) / 2; parent >= 0; parent--)
@@ -111,7 +111,7 @@ internal partial class Module
     /// <summary>
     /// Moves the largest string to the back and restores the heap in front of it.
     /// </summary>
-    public static unsafe void PopHeapAux(_STL.s* __first, _STL.s* __last, int __unnamed2, _STL.ew __comp)
+    public static unsafe void PopHeapAux(_STL.String* __first, _STL.String* __last, int __unnamed2, _STL.StringLess __comp)
     {
         String_Swap(__first, __last - 1);
         AdjustHeap(__first, 0, (int)(__last - 1 - __first));
@@ -120,7 +120,7 @@ internal partial class Module
     /// <summary>
     /// Sifts the string at __hole down a max-heap of __count strings.
     /// </summary>
-    public static unsafe void AdjustHeap(_STL.s* __first, int __hole, int __count)
+    public static unsafe void AdjustHeap(_STL.String* __first, int __hole, int __count)
     {
         int child;
         while ((child = __hole * 2 + 1) < __count)
@@ -138,21 +138,21 @@ internal partial class Module
         }
     }
 
-    public static unsafe void StringVector_Destroy(_STL.cb* self)
+    public static unsafe void StringVector_Destroy(_STL.StringVector* self)
     {
         DestroyStrings(StringVector_Begin(self), StringVector_End(self));
-        StringVectorBase_Destroy((_STL.cs*)self);
+        StringVectorBase_Destroy((_STL.StringVectorBase*)self);
     }
 
     /// <summary>
     /// A block for __n strings, the first ones copied from [__first, __last).
     /// </summary>
-    public static unsafe _STL.s* StringVector_AllocateAndCopy(_STL.cb* self, uint __n, int __first, int __last)
+    public static unsafe _STL.String* StringVector_AllocateAndCopy(_STL.StringVector* self, uint __n, int __first, int __last)
     {
-        _STL.s* storage = (_STL.s*)Allocate(__n * 12u);
-        for (_STL.s* current = storage; __first != __last; __first += 12)
+        _STL.String* storage = (_STL.String*)Allocate(__n * 12u);
+        for (_STL.String* current = storage; __first != __last; __first += 12)
         {
-            ConstructString(current++, (_STL.s*)__first);
+            ConstructString(current++, (_STL.String*)__first);
         }
         return storage;
     }
@@ -160,14 +160,14 @@ internal partial class Module
     /// <summary>
     /// Frees every value node and leaves the sentinel linked to itself.
     /// </summary>
-    public static unsafe void StringListBase_Clear(_STL.db* self)
+    public static unsafe void StringListBase_Clear(_STL.StringListBase* self)
     {
         int sentinel = *(int*)self;
         int node = *(int*)sentinel;
         while (node != sentinel)
         {
             int next = *(int*)node;
-            String_Destroy((_STL.s*)(node + 8));
+            String_Destroy((_STL.String*)(node + 8));
             Deallocate((void*)node, 20u);
             node = next;
         }
@@ -175,14 +175,14 @@ internal partial class Module
         *(int*)(sentinel + 4) = sentinel;
     }
 
-    public static unsafe _STL.cz* StringLinkedList_CreateNode(_STL.bg* self, _STL.s* __x)
+    public static unsafe _STL.StringListNode* StringLinkedList_CreateNode(_STL.StringLinkedList* self, _STL.String* __x)
     {
-        _STL.cz* node = (_STL.cz*)Allocate(20u);
-        ConstructString((_STL.s*)((nint)node + 8), __x);
+        _STL.StringListNode* node = (_STL.StringListNode*)Allocate(20u);
+        ConstructString((_STL.String*)((nint)node + 8), __x);
         return node;
     }
 
-    public static unsafe void UintVector_Assign(_STL.ca* self, _STL.ca* other)
+    public static unsafe void UintVector_Assign(_STL.UintVector* self, _STL.UintVector* other)
     {
         if (self != other)
         {
@@ -190,7 +190,7 @@ internal partial class Module
             int begin = *(int*)self;
             if (count > (uint)(*(int*)((nint)self + 8) - begin >> 2))
             {
-                UintVectorBase_Destroy((_STL.cr*)self);
+                UintVectorBase_Destroy((_STL.UintVectorBase*)self);
                 begin = (int)Allocate(count << 2);
                 *(int*)((nint)self + 8) = begin + (int)(count << 2);
             }
@@ -203,11 +203,11 @@ internal partial class Module
     /// <summary>
     /// Frees every node below the header, then the header itself.
     /// </summary>
-    public static unsafe void Tree_Destroy(_STL.cf* self)
+    public static unsafe void Tree_Destroy(_STL.Tree* self)
     {
         if (*(int*)self != 0)
         {
-            Tree_Erase(self, (_STL.dq*)(*(int*)Tree_Root(self)));
+            Tree_Erase(self, (_STL.TreeNode*)(*(int*)Tree_Root(self)));
             Deallocate((void*)(*(int*)self), 68u);
         }
     }
@@ -217,15 +217,15 @@ internal partial class Module
     /// </summary>
     public static unsafe void SceneRenderer_Destroy(GAME.GraphicsSceneRenderer* self)
     {
-        RenderableList_Destroy((mem.bl*)((nint)self + 24));
-        LightList_Destroy((mem.bm*)((nint)self + 36));
+        RenderableList_Destroy((mem.RenderableList*)((nint)self + 24));
+        LightList_Destroy((mem.LightList*)((nint)self + 36));
     }
 
     /// <summary>
     /// Inserts __n copies of __x before __pos, growing the storage to at least twice its size when
     /// it is full. Lights are plain bytes, so they move with memmove.
     /// </summary>
-    public static unsafe void LightVector_FillInsert(_STL.fb* self, BitmapCreator.LightManager.LightStruct* __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
+    public static unsafe void LightVector_FillInsert(_STL.LightVector* self, BitmapCreator.LightManager.LightStruct* __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
     {
         // __x may lie inside the vector, so it is copied before anything moves.
         BitmapCreator.LightManager.LightStruct value = *__x;
@@ -258,12 +258,12 @@ internal partial class Module
         *(int*)((nint)self + 4) = (int)(end + __n * 164u);
     }
 
-    public static unsafe void LightVector_FillInsert(_STL.fb* self, int __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
+    public static unsafe void LightVector_FillInsert(_STL.LightVector* self, int __pos, uint __n, BitmapCreator.LightManager.LightStruct* __x)
     {
         LightVector_FillInsert(self, (BitmapCreator.LightManager.LightStruct*)__pos, __n, __x);
     }
 
-    public static unsafe void LightVector_Erase(_STL.fb* self, int __position)
+    public static unsafe void LightVector_Erase(_STL.LightVector* self, int __position)
     {
         LightVector_Erase(self, __position, __position + 164);
     }
@@ -271,7 +271,7 @@ internal partial class Module
     /// <summary>
     /// Moves the lights behind __last down over [__first, __last).
     /// </summary>
-    public static unsafe void LightVector_Erase(_STL.fb* self, int __first, int __last)
+    public static unsafe void LightVector_Erase(_STL.LightVector* self, int __first, int __last)
     {
         int end = *(int*)((nint)self + 4);
         memmove((void*)__first, (void*)__last, (uint)(end - __last));

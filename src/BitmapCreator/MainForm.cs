@@ -303,17 +303,17 @@ public partial class MainForm : Form {
     /// Lists every file of the data folder, sorted, as nested nodes.
     /// </summary>
     private unsafe void FillFileView() {
-        mem.aw files;
-        _STL.s directory;
+        mem.StringList files;
+        _STL.String directory;
         Hashtable folders = new Hashtable();
         Module.StringList_Construct(&files);
         Module.String_Construct(&directory);
         Module.FileSystem_GetFilesInDirectory(fileSystem, &files, &directory);
         Module.String_Destroy(&directory);
-        Module.SortStrings(Module.StringVector_Begin((_STL.cb*)&files), Module.StringVector_End((_STL.cb*)&files));
+        Module.SortStrings(Module.StringVector_Begin((_STL.StringVector*)&files), Module.StringVector_End((_STL.StringVector*)&files));
         fileView.BeginUpdate();
-        for (uint index = 0; index < Module.StringVector_Size((_STL.cb*)&files); index++)
-            AddFileNameToTreeView(fileView, folders, new String(Module.String_CStr(Module.StringVector_At((_STL.cb*)&files, index))));
+        for (uint index = 0; index < Module.StringVector_Size((_STL.StringVector*)&files); index++)
+            AddFileNameToTreeView(fileView, folders, new String(Module.String_CStr(Module.StringVector_At((_STL.StringVector*)&files, index))));
         fileView.EndUpdate();
         Module.StringList_Destroy(&files);
     }

@@ -58,7 +58,7 @@ internal sealed unsafe class Fixture : IDisposable
 
     public int SelectedLight => *(int*)((byte*)Backend + 88);
 
-    public uint LightCount => Module.LightVector_Size((_STL.fb*)((byte*)Backend + 92));
+    public uint LightCount => Module.LightVector_Size((_STL.LightVector*)((byte*)Backend + 92));
 
     public TreeNode Node(string path)
     {

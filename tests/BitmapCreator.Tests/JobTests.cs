@@ -42,7 +42,7 @@ public unsafe class JobTests
         using (Fixture app = new Fixture())
         {
             string[] names = Enumerable.Range(0, 60).Select(index => ((index * 37) % 60).ToString("D2") + (index % 3 == 0 ? "a" : "")).Concat(Enumerable.Repeat("same", 5)).ToArray();
-            _STL.s* strings = (_STL.s*)Module.Allocate((uint)names.Length * 12u);
+            _STL.String* strings = (_STL.String*)Module.Allocate((uint)names.Length * 12u);
             for (int index = 0; index < names.Length; index++)
                 fixed (byte* text = System.Text.Encoding.ASCII.GetBytes(names[index] + "\0"))
                     Module.String_Construct(strings + index, (sbyte*)text, null);
@@ -59,10 +59,10 @@ public unsafe class JobTests
     {
         using (Fixture app = new Fixture())
         {
-            _STL.bg list;
-            _STL.be end, inserted, begin;
-            _STL.co constBegin;
-            _STL.s value;
+            _STL.StringLinkedList list;
+            _STL.StringListIterator end, inserted, begin;
+            _STL.StringListConstIterator constBegin;
+            _STL.String value;
             Module.StringLinkedList_Construct(&list, null);
             *(int*)&end = *(int*)&list;
             foreach (string name in new[] { "first", "second" })
@@ -218,7 +218,7 @@ public unsafe class JobTests
             app.Call("addLightButton_Click", app.Form, EventArgs.Empty);
             app.Field<CheckBox>("shadowsBox").Checked = true;
             app.Call("addLightButton_Click", app.Form, EventArgs.Empty);
-            _STL.fb* lights = (_STL.fb*)((byte*)app.Backend + 92);
+            _STL.LightVector* lights = (_STL.LightVector*)((byte*)app.Backend + 92);
             Func<uint, int> shadows = index => *(int*)((byte*)Module.LightVector_At(lights, index) + 68 + 4);
             Assert.Equal(new[] { 1, 1 }, new[] { shadows(0), shadows(1) });
             app.Field<CheckBox>("shadowsBox").Checked = false;
