@@ -737,8 +737,8 @@ internal partial class Module
         }
         else
         {
-            void* size = (void*)((nint)__last - (nint)__first);
-            end = (void*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (void*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -1151,30 +1151,30 @@ internal partial class Module
     /// </summary>
     public static unsafe void Backend_UpdateSize(BitmapCreator.Backend* self)
     {
-        BitmapCreator.Backend* heightField, widthField;
+        int* heightField, widthField;
         int width, height;
         uint texture = (uint)(*(int*)((nint)self + 112));
         if (texture != 0u)
         {
-            widthField = (BitmapCreator.Backend*)((nint)self + 8);
-            *(int*)widthField = GraphicsTexture_GetWidth((GAME.GraphicsTexture*)texture);
-            heightField = (BitmapCreator.Backend*)((nint)self + 12);
-            *(int*)heightField = GraphicsTexture_GetHeight((GAME.GraphicsTexture*)(*(int*)((nint)self + 112)));
+            widthField = (int*)((nint)self + 8);
+            *widthField = GraphicsTexture_GetWidth((GAME.GraphicsTexture*)texture);
+            heightField = (int*)((nint)self + 12);
+            *heightField = GraphicsTexture_GetHeight((GAME.GraphicsTexture*)(*(int*)((nint)self + 112)));
         }
         else
         {
-            widthField = (BitmapCreator.Backend*)((nint)self + 8);
-            *(int*)widthField = 0;
-            heightField = (BitmapCreator.Backend*)((nint)self + 12);
-            *(int*)heightField = 0;
+            widthField = (int*)((nint)self + 8);
+            *widthField = 0;
+            heightField = (int*)((nint)self + 12);
+            *heightField = 0;
         }
-        width = *(int*)widthField;
+        width = *widthField;
         // The last applied size is updated before Backend_Resize runs, so a resize that calls back
         // here does not trigger a second resize.
-        if (*(int*)((nint)self + 16) != width || *(int*)((nint)self + 20) != *(int*)heightField)
+        if (*(int*)((nint)self + 16) != width || *(int*)((nint)self + 20) != *heightField)
         {
             *(int*)((nint)self + 16) = width;
-            height = *(int*)heightField;
+            height = *heightField;
             *(int*)((nint)self + 20) = height;
             Backend_Resize(self, width, height);
         }
@@ -1197,7 +1197,7 @@ internal partial class Module
     public static unsafe void BackendScene_Destroy(GAME.BackendScene* self)
     {
         uint begin;
-        GAME.BackendScene* entities = (GAME.BackendScene*)((nint)self + 4);
+        _STL.EntityVector* entities = (_STL.EntityVector*)((nint)self + 4);
         begin = (uint)(*(int*)entities);
         if (begin != 0u)
         {
@@ -1910,8 +1910,8 @@ internal partial class Module
         }
         else
         {
-            uint* size = (uint*)((nint)__last - (nint)__first);
-            end = (uint*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (uint*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -1974,11 +1974,11 @@ internal partial class Module
         int count = (int)(((nint)__last - (nint)__first) / 12);
         if (count > 0)
         {
-            _STL.String* distance = (_STL.String*)((nint)__first - (nint)__result);
+            nint distance = (nint)__first - (nint)__result;
             remaining = (uint)count;
             do
             {
-                String_Assign(current, (_STL.String*)((nint)distance + (nint)current));
+                String_Assign(current, (_STL.String*)(distance + (nint)current));
                 current = (_STL.String*)((nint)current + 12);
                 remaining--;
             } while (remaining > 0u);
@@ -2068,8 +2068,8 @@ internal partial class Module
         }
         else
         {
-            uint* size = (uint*)((nint)__last - (nint)__first);
-            end = (uint*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (uint*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2134,8 +2134,8 @@ internal partial class Module
         }
         else
         {
-            uint* size = (uint*)((nint)__last - (nint)__first);
-            end = (uint*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (uint*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2286,8 +2286,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2316,8 +2316,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2339,8 +2339,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2359,8 +2359,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2378,8 +2378,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2398,8 +2398,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2413,8 +2413,8 @@ internal partial class Module
         }
         else
         {
-            GAME.Entity** size = (GAME.Entity**)((nint)__last - (nint)__first);
-            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (GAME.Entity**)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2432,8 +2432,8 @@ internal partial class Module
         }
         else
         {
-            sbyte* size = (sbyte*)((nint)__last - (nint)__first);
-            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2588,8 +2588,8 @@ internal partial class Module
         }
         else
         {
-            sbyte* size = (sbyte*)((nint)__last - (nint)__first);
-            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2613,18 +2613,18 @@ internal partial class Module
     /// </summary>
     public static unsafe void SortHeap(_STL.String* __first, _STL.String* __last, _STL.StringLess __comp)
     {
-        _STL.String* remaining;
-        _STL.String* span = (_STL.String*)((nint)__last - (nint)__first);
+        nint remaining;
+        nint span = (nint)__last - (nint)__first;
         // Ranges of one string or fewer are already sorted.
-        if (!((nint)span / 12 <= 1))
+        if (!(span / 12 <= 1))
         {
             remaining = span;
             do
             {
                 PopHeap(__first, __last, __comp);
                 __last = (_STL.String*)((nint)__last - 12);
-                remaining = (_STL.String*)((nint)remaining - 12);
-            } while ((nint)remaining / 12 > 1);
+                remaining -= 12;
+            } while (remaining / 12 > 1);
         }
     }
 
@@ -2647,8 +2647,8 @@ internal partial class Module
         }
         else
         {
-            sbyte* size = (sbyte*)((nint)__last - (nint)__first);
-            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2667,8 +2667,8 @@ internal partial class Module
         }
         else
         {
-            sbyte* size = (sbyte*)((nint)__last - (nint)__first);
-            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2685,12 +2685,12 @@ internal partial class Module
         int count = (int)(((nint)__last - (nint)__first) / 12);
         if (count > 0)
         {
-            _STL.String* distance = (_STL.String*)((nint)__last - (nint)__result);
+            nint distance = (nint)__last - (nint)__result;
             remaining = (uint)count;
             do
             {
                 current = (_STL.String*)((nint)current - 12);
-                String_Assign(current, (_STL.String*)((nint)distance + (nint)current));
+                String_Assign(current, (_STL.String*)(distance + (nint)current));
                 remaining--;
             } while (remaining > 0u);
         }
@@ -2706,8 +2706,8 @@ internal partial class Module
         }
         else
         {
-            sbyte* size = (sbyte*)((nint)__last - (nint)__first);
-            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + (nint)size);
+            nint size = (nint)__last - (nint)__first;
+            end = (sbyte*)((nint)memmove(__result, __first, (uint)size) + size);
         }
         return end;
     }
@@ -2756,7 +2756,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool LightManager_Mouse(BitmapCreator.LightManager* self, GAME.Camera* camera, GAME.Viewport* viewport, int button, int state, GAME.Vec2* position)
     {
-        BitmapCreator.LightManager* lights = (BitmapCreator.LightManager*)((nint)self + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 12);
         int index = 0;
         int offset = 0;
         // The element count is re-read on every pass, because a gizmo callback runs between reads.
@@ -2772,7 +2772,6 @@ internal partial class Module
             }
             index++;
             offset += 164;
-            lights = (BitmapCreator.LightManager*)((nint)self + 12);
         }
         // A nonzero-state event that no gizmo takes clears the selection to -1. A state-0 event
         // that misses leaves the current selection in place.
@@ -2790,7 +2789,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool LightManager_MouseMove(BitmapCreator.LightManager* self, GAME.Camera* camera, GAME.Viewport* viewport, GAME.Vec2* position)
     {
-        BitmapCreator.LightManager* lights = (BitmapCreator.LightManager*)((nint)self + 12);
+        _STL.LightVector* lights = (_STL.LightVector*)((nint)self + 12);
         int index = 0;
         int offset = 0;
         while ((uint)index < (uint)((*(int*)((nint)lights + 4) - *(int*)lights) / 164))
@@ -2803,7 +2802,6 @@ internal partial class Module
             }
             index++;
             offset += 164;
-            lights = (BitmapCreator.LightManager*)((nint)self + 12);
         }
         *(int*)((nint)self + 8) = -1;
         return false;
@@ -2826,15 +2824,15 @@ internal partial class Module
     /// </summary>
     public static unsafe void LightManager_DeleteSelected(BitmapCreator.LightManager* self)
     {
-        BitmapCreator.LightManager* lights;
+        _STL.LightVector* lights;
         int selected = *(int*)((nint)self + 8);
         // Erasing happens only when something is selected; the reset below runs either way.
         if (selected != -1)
         {
-            lights = (BitmapCreator.LightManager*)((nint)self + 12);
+            lights = (_STL.LightVector*)((nint)self + 12);
             // The erase position is the selected index times 164 bytes from the start of the
             // storage.
-            LightVector_Erase((_STL.LightVector*)lights, selected * 164 + *(int*)lights);
+            LightVector_Erase(lights, selected * 164 + *(int*)lights);
         }
         *(int*)((nint)self + 8) = -1;
     }
