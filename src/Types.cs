@@ -1,5 +1,5 @@
-// Opaque native value types, as a C++/CLI decompiler gives them: no fields, sized from how the code
-// reaches into them (see the offsets in Module.cs) and, for engine types, from the stand-in in stubs/.
+// Opaque native value types: no fields, sized from how the code reaches into them (see the offsets in
+// Module.cs) and, for engine types, from the stand-in in stubs/.
 using System.Runtime.InteropServices;
 
 namespace GAME {

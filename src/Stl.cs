@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The STL-style members that the decompiled code calls and the first commit lacks. Strings are 12
-/// bytes, lights 164, list nodes 20 and tree nodes 68, as everywhere in Module.cs.
+/// STL-style members: the string sort, and the vector, list and tree helpers. Strings are 12 bytes,
+/// lights 164, list nodes 20 and tree nodes 68, as everywhere in Module.cs.
 /// </summary>
 internal partial class Module
 {
