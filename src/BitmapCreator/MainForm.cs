@@ -120,15 +120,15 @@ public partial class MainForm : Form {
         else
             nameImage = compName.EndsWith(".anm") ? 3 : 4;
 
-        TreeNode childName;
+        TreeNode leaf;
         if (start == 0) {
-            childName = new TreeNode(fileName.Substring(0), nameImage, nameImage);
+            leaf = new TreeNode(fileName, nameImage, nameImage);
         } else {
-            childName = new TreeNode(fileName.Substring(start + 1), nameImage, nameImage);
+            leaf = new TreeNode(fileName.Substring(start + 1), nameImage, nameImage);
         }
-        curNodes.Add(childName);
+        curNodes.Add(leaf);
         // The leaf's Tag holds the lowercased full path. Folder nodes have no Tag.
-        childName.Tag = compName;
+        leaf.Tag = compName;
     }
 
     private unsafe void UpdatePreviewSize() {
